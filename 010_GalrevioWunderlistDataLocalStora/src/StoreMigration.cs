@@ -1,0 +1,38 @@
+using System.Linq;
+using Galrevio.Wunderlist.Business.Entities;
+
+namespace Galrevio.Wunderlist.Data.LocalStorage
+{
+    public class StoreMigration
+    {
+        public void Migrate(Store store)
+        {
+            this.UpgradeInbox(store);
+        }
+
+
+        private void UpgradeInbox(Store store)
+        {
+            // Older stores may hold the inbox as a plain TaskList flagged IsInbox; only that case
+            // is rebuilt.
+            TaskList inbox = ((Workspace)store.Workspace).TaskLists.FirstOrDefault(list => list.IsInbox);
+
+            if (inbox == null || inbox is Inbox)
+                return;
+
+            // Captured before the reassignment below so the other lists can be re-added to the new
+            // array.
+            var taskLists = ((Workspace) store.Workspace).TaskLists;
+
+            // The inbox becomes the sole first entry and keeps its tasks; non-inbox lists follow
+            // in their old order.
+            store.Workspace.TaskListsAsArray = new TaskList[] {new Inbox() {Tasks = inbox.Tasks}};
+
+            foreach (var list in taskLists)
+            {
+                if(!list.IsInbox)
+                    ((Workspace)store.Workspace).AddTaskList(list, null);
+            }
+        }
+    }
+}

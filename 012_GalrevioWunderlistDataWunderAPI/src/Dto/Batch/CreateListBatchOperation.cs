@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch
+{
+    public class CreateListBatchOperation : ParametrizedBatchOperation
+    {
+        /// <summary>
+        /// Builds the create body from the list object; "type" tells the server which kind of item
+        /// is created.
+        /// </summary>
+        public CreateListBatchOperation(List obj)
+            : base(BatchMethodType.POST, "me/lists")
+        {
+            this.Parameters.Add("title", obj.Title);
+            this.Parameters.Add("local_identifier", obj.LocalIdentifier);
+            this.Parameters.Add("id", obj.RemoteID);
+            this.Parameters.Add("type", "List");
+        }
+
+        /// <summary>
+        /// Dictionary.Add throws if the caller's dictionary already holds a "type" key.
+        /// </summary>
+        public CreateListBatchOperation(Dictionary<string,object> dict)
+            : base(BatchMethodType.POST, "me/lists", dict)
+        {
+            this.Parameters.Add("type", "List");
+        }
+    }
+}

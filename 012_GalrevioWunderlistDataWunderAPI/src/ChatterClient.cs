@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Data.WunderAPI
 {

@@ -575,6 +575,11 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
             return JsonConvert<ServiceResponse>.Create(response);
         }
 
+        public ServiceResponse UpdateService(Service service)
+        {
+            return UpdateService(service.RemoteID, service);
+        }
+
         public ServiceResponse UpdateService(string serviceId, Service service)
         {
             var url = string.Format("{0}/{1}", Server, "me/services");

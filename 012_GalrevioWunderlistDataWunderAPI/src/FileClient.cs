@@ -11,6 +11,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
     using Galrevio.Wunderlist.Data.WunderAPI.Dto;
     using System.IO;
     using System.Linq;
+    using Task = System.Threading.Tasks.Task;
 
 	public class FileClient : IFileClient
     {

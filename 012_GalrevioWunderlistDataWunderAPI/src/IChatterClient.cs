@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Data.WunderAPI
 {

@@ -109,7 +109,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 throw new ArgumentNullException("json");
             }
             
-            return JsonConvert.DeserializeObjectAsync<T>(json);
+            return Task.Run(() => JsonConvert.DeserializeObject<T>(json));
         }
 
         public static Task<object> CreateArrayAsync(string json)
@@ -125,7 +125,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 throw new ArgumentNullException("json");
             }
             
-            return JsonConvert.DeserializeObjectAsync(json, t, jsonSettings);
+            return Task.Run(() => JsonConvert.DeserializeObject(json, t, jsonSettings));
         }
     }
 }

@@ -1,0 +1,6 @@
+namespace Galrevio.Wunderlist.Data.WunderAPI
+{
+    public interface IDevices
+    {
+    }
+}

@@ -19,6 +19,14 @@ namespace Galrevio.Wunderlist.Business.Entities
         {
         }
 
+        public Friend(string name, Provider provider) : this(name, new[] { provider })
+        {
+        }
+
+        public Friend(string name, string id, Provider.ProviderType type) : this(name, new Provider(id, type))
+        {
+        }
+
         public Friend(string name, IEnumerable<Provider> providers)
         {
             Name = name;

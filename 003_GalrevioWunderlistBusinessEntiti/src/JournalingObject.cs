@@ -34,9 +34,9 @@ namespace Galrevio.Wunderlist.Business.Entities
         {
             lock (Journal.SyncRoot)
             {
-                // Syncing is due when the journal state is InSync, or a sync has been in progress
-                // for over 60 seconds and is presumed stalled.
-                return Journal.SyncState == SyncState.InSync
+                // Syncing is due when the journal holds client changes, or a sync has been in
+                // progress for over 60 seconds and is presumed stalled.
+                return Journal.SyncState == SyncState.ModifiedByClient
                     || (Journal.SyncState == SyncState.SyncInProgress
                         && Journal.LastUpdate < System.DateTime.Now.AddSeconds(-60));
             }

@@ -56,6 +56,8 @@ namespace Galrevio.Wunderlist.Business.Entities
             Wunderlist,
             Email,
             Facebook,
+            Outlook,
+            Unknown,
         }
 
         XmlSchema IXmlSerializable.GetSchema()

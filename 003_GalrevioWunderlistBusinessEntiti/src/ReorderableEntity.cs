@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Galrevio.Wunderlist.Common;
 
 namespace Galrevio.Wunderlist.Business.Entities
 {
@@ -20,7 +21,24 @@ namespace Galrevio.Wunderlist.Business.Entities
                 {
                     _position = value;
                     JournalAdd("position", _position);
+                    OnPositionChanged();
                 }
+            }
+        }
+
+        public event EventHandler PostionChanged;
+
+        public int CompareTo(object obj)
+        {
+            return Position.CompareTo(((ISortableItem)obj).Position);
+        }
+
+        private void OnPositionChanged()
+        {
+            var handler = PostionChanged;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
             }
         }
 
@@ -35,6 +53,7 @@ namespace Galrevio.Wunderlist.Business.Entities
             if (ShouldApplyValue(values, "position"))
             {
                 _position = (double?) values["position"] ?? 0;
+                OnPositionChanged();
             }
         }
     }

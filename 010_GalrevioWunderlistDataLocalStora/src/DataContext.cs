@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Business.Entities;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Data.LocalStorage
 {

@@ -24,9 +24,14 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
             // array.
             var taskLists = ((Workspace) store.Workspace).TaskLists;
 
-            // The inbox becomes the sole first entry and keeps its tasks; non-inbox lists follow
-            // in their old order.
-            store.Workspace.TaskListsAsArray = new TaskList[] {new Inbox() {Tasks = inbox.Tasks}};
+            // The inbox becomes the sole first entry and its tasks move over; non-inbox lists
+            // follow in their old order.
+            var newInbox = new Inbox();
+            foreach (var task in inbox.Tasks.ToList())
+            {
+                task.TaskList = newInbox;
+            }
+            store.Workspace.TaskListsAsArray = new TaskList[] {newInbox};
 
             foreach (var list in taskLists)
             {

@@ -1,0 +1,11 @@
+namespace Galrevio.Wunderlist.Business.Entities
+{
+    public enum CommentSyncState
+    {
+        Initial,
+        Pending,
+        SendingNow,
+        Synced,
+        SyncedButFailed,
+    }
+}

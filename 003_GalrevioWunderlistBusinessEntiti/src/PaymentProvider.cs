@@ -1,0 +1,12 @@
+namespace Galrevio.Wunderlist.Business.Entities
+{
+    public enum PaymentProvider
+    {
+        Unknown,
+        iOSAppStore,
+        MacAppStore,
+        GooglePlay,
+        Adyen,
+        Telekom,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Galrevio.Wunderlist.Business.Entities
+{
+    public enum RecurrenceType
+    {
+        None,
+        Days,
+        Weeks,
+        Months,
+        Years,
+    }
+}

@@ -1,0 +1,258 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Xml.Serialization;
+using Galrevio.Wunderlist.Common;
+
+namespace Galrevio.Wunderlist.Business.Entities
+{
+    /// <summary>
+    /// Everything the user works with: lists with their tasks, shares, friends, notifications,
+    /// files and comments. A new workspace holds an empty Inbox.
+    /// </summary>
+    public class Workspace
+    {
+        public Workspace()
+        {
+            TaskLists = new ObservableCollection<TaskList> { new Inbox() };
+            Shares = new ObservableCollection<Share>();
+            Friends = new ObservableCollection<Friend>();
+            Notifications = new ObservableCollection<Notification>();
+            Files = new ObservableCollection<FileAttachment>();
+            Comments = new ObservableCollection<Comment>();
+        }
+
+        [XmlIgnore]
+        public ObservableCollection<TaskList> TaskLists { get; private set; }
+
+        /// <summary>
+        /// The serialized form of TaskLists; setting it replaces the collection.
+        /// </summary>
+        [XmlArray("TaskLists")]
+        public TaskList[] TaskListsAsArray
+        {
+            get { lock (SyncRoot) return TaskLists.ToArray(); }
+            set { TaskLists = new ObservableCollection<TaskList>(value); }
+        }
+
+        public ObservableCollection<Share> Shares { get; private set; }
+        public ObservableCollection<Friend> Friends { get; private set; }
+        public ObservableCollection<Notification> Notifications { get; private set; }
+        public ObservableCollection<FileAttachment> Files { get; private set; }
+        public ObservableCollection<Comment> Comments { get; private set; }
+
+        private object SyncRoot
+        {
+            get { return ((ICollection)TaskLists).SyncRoot; }
+        }
+
+        public TaskList GetInbox()
+        {
+            lock (SyncRoot) return TaskLists.First(list => list.IsInbox);
+        }
+
+        /// <summary>
+        /// Lists are not grouped here; group is accepted for the callers, which pass null.
+        /// </summary>
+        public void AddTaskList(TaskList list, Group group = null)
+        {
+            lock (SyncRoot)
+            {
+                if (!TaskLists.Contains(list))
+                {
+                    TaskLists.Add(list);
+                }
+            }
+        }
+
+        public void RemoveTaskList(TaskList list)
+        {
+            lock (SyncRoot) TaskLists.Remove(list);
+        }
+
+        public TaskList ListByRemoteID(string remoteId, string localId = null)
+        {
+            lock (SyncRoot) return TaskLists.FirstOrDefault(list => Matches(list.RemoteID, list.LocalID, remoteId, localId));
+        }
+
+        /// <summary>
+        /// Tasks of every list, subtasks included.
+        /// </summary>
+        public IEnumerable<Task> TasksWhere(Func<Task, bool> predicate)
+        {
+            var tasks = new List<Task>();
+            lock (SyncRoot)
+            {
+                foreach (TaskList list in TaskLists)
+                {
+                    lock (list.Tasks.SyncRoot)
+                    {
+                        foreach (Task task in list.Tasks)
+                        {
+                            tasks.Add(task);
+                            tasks.AddRange(task.Subtasks);
+                        }
+                    }
+                }
+            }
+            return tasks.Where(predicate).ToList();
+        }
+
+        public Task TaskByRemoteID(string remoteId, string localId = null)
+        {
+            return TasksWhere(task => Matches(task.RemoteID, task.LocalID, remoteId, localId)).FirstOrDefault();
+        }
+
+        public Task TaskByLocalID(string localId)
+        {
+            return TaskByRemoteID(null, localId);
+        }
+
+        /// <summary>
+        /// The remote id of the task that id names, by its local or remote id; null when unknown.
+        /// </summary>
+        public string LookupTaskRemoteId(string id)
+        {
+            Task task = TaskByRemoteID(id, id);
+            return task == null ? null : task.RemoteID;
+        }
+
+        public Reminder ReminderByRemoteID(string remoteId)
+        {
+            return TasksWhere(task => true).SelectMany(task => task.Reminders).FirstOrDefault(r => r.RemoteID == remoteId);
+        }
+
+        public IEnumerable<Comment> CommentsFor(Task task)
+        {
+            lock (((ICollection)Comments).SyncRoot) return Comments.Where(c => c.BelongsTo(task)).ToList();
+        }
+
+        public Comment CommentByLocalID(string localId)
+        {
+            lock (((ICollection)Comments).SyncRoot) return Comments.FirstOrDefault(c => c.LocalID == localId);
+        }
+
+        public IEnumerable<FileAttachment> FilesFor(Task task)
+        {
+            lock (((ICollection)Files).SyncRoot) return Files.Where(f => f.BelongsTo(task)).ToList();
+        }
+
+        public FileAttachment FileByRemoteID(string remoteId, string localId = null)
+        {
+            lock (((ICollection)Files).SyncRoot) return Files.FirstOrDefault(f => Matches(f.RemoteID, f.LocalID, remoteId, localId));
+        }
+
+        public FileAttachment FileByLocalID(string localId)
+        {
+            return FileByRemoteID(null, localId);
+        }
+
+        public void InsertFile(int index, FileAttachment file)
+        {
+            lock (((ICollection)Files).SyncRoot) Files.Insert(index, file);
+        }
+
+        public void RemoveFile(FileAttachment file)
+        {
+            lock (((ICollection)Files).SyncRoot) Files.Remove(file);
+        }
+
+        public void AddNotification(Notification notification)
+        {
+            lock (((ICollection)Notifications).SyncRoot) Notifications.Add(notification);
+        }
+
+        public void RemoveNotification(Notification notification)
+        {
+            lock (((ICollection)Notifications).SyncRoot) Notifications.Remove(notification);
+        }
+
+        public Share ShareByRemoteID(string remoteId)
+        {
+            lock (((ICollection)Shares).SyncRoot) return Shares.FirstOrDefault(s => s.RemoteID == remoteId);
+        }
+
+        public void AddShare(Share share)
+        {
+            lock (((ICollection)Shares).SyncRoot) Shares.Add(share);
+        }
+
+        public void RemoveShare(Share share)
+        {
+            lock (((ICollection)Shares).SyncRoot) Shares.Remove(share);
+        }
+
+        /// <summary>
+        /// An id of type Unknown matches a provider of any type with that id.
+        /// </summary>
+        public Friend FriendByID(Provider id)
+        {
+            return FriendByID(new[] { id });
+        }
+
+        public Friend FriendByID(IEnumerable<Provider> ids)
+        {
+            lock (((ICollection)Friends).SyncRoot)
+            {
+                return Friends.FirstOrDefault(f => f.Providers.Any(p => ids.Any(id => id == p || (id.Type == Provider.ProviderType.Unknown && id.ID == p.ID))));
+            }
+        }
+
+        public void AddFriend(Friend friend)
+        {
+            lock (((ICollection)Friends).SyncRoot) Friends.Add(friend);
+        }
+
+        public void RemoveFriend(Friend friend)
+        {
+            lock (((ICollection)Friends).SyncRoot) Friends.Remove(friend);
+        }
+
+        /// <summary>
+        /// Drops what came from the server, so that a new sync fetches it again; what was made
+        /// here and not yet sent stays.
+        /// </summary>
+        public void RemoveSyncedEntities()
+        {
+            foreach (TaskList list in TaskLists.Where(l => !l.IsInbox && !string.IsNullOrEmpty(l.RemoteID)).ToList())
+            {
+                RemoveTaskList(list);
+            }
+            foreach (Task task in TasksWhere(t => t.Parent == null && !string.IsNullOrEmpty(t.RemoteID)))
+            {
+                task.TaskList.Tasks.Remove(task);
+            }
+            Shares.Clear();
+            Friends.Clear();
+            Notifications.Where(n => !string.IsNullOrEmpty(n.RemoteID)).ToList().ForEach(RemoveNotification);
+            Files.Where(f => !string.IsNullOrEmpty(f.RemoteID)).ToList().ForEach(RemoveFile);
+            Comments.Where(c => !string.IsNullOrEmpty(c.RemoteID)).ToList().ForEach(c => Comments.Remove(c));
+        }
+
+        /// <summary>
+        /// Empties the workspace in place, keeping the Inbox without its tasks.
+        /// </summary>
+        public void Reset()
+        {
+            TaskList inbox = GetInbox();
+            lock (SyncRoot)
+            {
+                TaskLists.Where(list => list != inbox).ToList().ForEach(list => TaskLists.Remove(list));
+            }
+            inbox.Tasks.ToList().ForEach(task => inbox.Tasks.Remove(task));
+            Shares.Clear();
+            Friends.Clear();
+            Notifications.Clear();
+            Files.Clear();
+            Comments.Clear();
+        }
+
+        private static bool Matches(string remoteId, string localId, string wantedRemoteId, string wantedLocalId)
+        {
+            return (!string.IsNullOrEmpty(wantedRemoteId) && remoteId == wantedRemoteId)
+                || (!string.IsNullOrEmpty(wantedLocalId) && localId == wantedLocalId);
+        }
+    }
+}

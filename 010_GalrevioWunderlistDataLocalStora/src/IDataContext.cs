@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+
+namespace Galrevio.Wunderlist.Data.LocalStorage
+{
+    public interface IDataContext
+    {
+        IStore Store { get; }
+
+        Task SaveAsync();
+
+        void Reset();
+
+        string GetDataFolder();
+    }
+}

@@ -38,7 +38,7 @@ namespace Galrevio.Wunderlist.Business
         /// </summary>
         public IFriend Find(Provider id)
         {
-            if (_user.Provider == id)
+            if (_user.Provider == id || (id.Type == Provider.ProviderType.Unknown && IsMe(id.ID)))
             {
                 return _user;
             }

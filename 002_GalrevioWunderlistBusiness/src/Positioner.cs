@@ -1,4 +1,5 @@
 using Galrevio.Wunderlist.Business.Entities;
+using Galrevio.Wunderlist.Common;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -17,6 +17,8 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public string InboxName { get; set; }
 
+        public string NewTaskLocation { get; set; }
+
         public string AccountLocale
         {
             get { return _accountLocale; }
@@ -34,6 +36,7 @@ namespace Galrevio.Wunderlist.Business.Entities
         public void Reset()
         {
             InboxName = null;
+            NewTaskLocation = null;
             _accountLocale = null;
             CommentsQuota = new ConsumedQuota();
             AssigningQuota = new ConsumedQuota();
@@ -48,6 +51,10 @@ namespace Galrevio.Wunderlist.Business.Entities
             if (ShouldApplyValue(values, "inbox_name"))
             {
                 InboxName = values["inbox_name"] as string;
+            }
+            if (ShouldApplyValue(values, "new_task_location"))
+            {
+                NewTaskLocation = values["new_task_location"] as string;
             }
             if (ShouldApplyValue(values, "account_locale"))
             {

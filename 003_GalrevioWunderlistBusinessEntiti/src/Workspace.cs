@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Serialization;
-using Galrevio.Wunderlist.Common;
 
 namespace Galrevio.Wunderlist.Business.Entities
 {

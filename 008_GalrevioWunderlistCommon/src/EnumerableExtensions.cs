@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace Galrevio.Wunderlist.Common
@@ -57,14 +55,6 @@ namespace Galrevio.Wunderlist.Common
 				}
 			}
 			return target;
-		}
-
-		extension<T>(Collection<T> collection)
-		{
-			public object SyncRoot
-			{
-				get { return ((ICollection)collection).SyncRoot; }
-			}
 		}
 	}
 }

@@ -15,24 +15,14 @@ namespace Galrevio.Wunderlist.Tests
     [Collection("Journal")]
     public class StoreTests
     {
-        private static DataContext NewContext(IStoreSerializer serializer, string folder)
-        {
-            return new DataContext(serializer) { DataFolder = folder };
-        }
-
-        private static string NewFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "wl-" + Guid.NewGuid().ToString("N"));
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void StoreSavesAndLoadsBackWithTheTokenEncrypted(bool compressed)
         {
-            string folder = NewFolder();
+            string folder = Given.NewFolder();
             IStoreSerializer serializer = compressed ? new CompressedXmlStoreSerializer() : new XmlStoreSerializer();
-            var context = NewContext(serializer, folder);
+            var context = Given.NewContext(folder, serializer);
             IStore store = context.Store;
             store.User.Name = "Ann";
             store.User.AuthToken = "secret-token-123";
@@ -49,7 +39,7 @@ namespace Galrevio.Wunderlist.Tests
             string onDisk = File.ReadAllText(Path.Combine(folder, "Wunderlist.dat"));
             Assert.DoesNotContain("secret-token-123", onDisk);
 
-            IStore loaded = NewContext(serializer, folder).Store;
+            IStore loaded = Given.NewContext(folder, serializer).Store;
             Assert.Equal("Ann", loaded.User.Name);
             Assert.Equal("secret-token-123", loaded.User.AuthToken);
             Assert.Equal("Call", loaded.Workspace.GetInbox().Tasks.Single().Title);
@@ -64,7 +54,7 @@ namespace Galrevio.Wunderlist.Tests
         [Fact]
         public void OldInboxIsMigratedAndTakesNewTasks()
         {
-            string folder = NewFolder();
+            string folder = Given.NewFolder();
             Directory.CreateDirectory(folder);
             var old = new Store();
             var oldInbox = new TaskList { IsInbox = true };
@@ -72,7 +62,7 @@ namespace Galrevio.Wunderlist.Tests
             old.Workspace.TaskListsAsArray = new[] { oldInbox, new TaskList().ChangeTitle("Work") };
             EntityUtils<Store>.Save(old, Path.Combine(folder, "Wunderlist.dat"), Format.XML_DOCUMENT);
 
-            Workspace workspace = NewContext(new XmlStoreSerializer(), folder).Store.Workspace;
+            Workspace workspace = Given.NewContext(folder).Store.Workspace;
 
             TaskList inbox = workspace.GetInbox();
             Assert.IsType<Inbox>(inbox);
@@ -87,8 +77,8 @@ namespace Galrevio.Wunderlist.Tests
         [Fact]
         public void StorageProviderKeepsFilesUnderTheDataFolder()
         {
-            string folder = NewFolder();
-            var storage = new StorageProvider(NewContext(new XmlStoreSerializer(), folder));
+            string folder = Given.NewFolder();
+            var storage = new StorageProvider(Given.NewContext(folder));
             using (Stream stream = storage.CreateAsync(Path.Combine("Attachments", "a.txt")).Result)
             {
                 stream.Write(new byte[] { 1, 2, 3 }, 0, 3);

@@ -16,6 +16,8 @@ namespace Galrevio.Wunderlist.Business.Contracts
     public enum SubscriptionDuration
     {
         Month,
-        Year
+        Year,
+        Monthly = Month,
+        Yearly = Year
     }
 }

@@ -1,0 +1,8 @@
+using System;
+
+namespace Galrevio.Wunderlist.Business.Contracts
+{
+    public class NavigatingEventArgs : EventArgs
+    {
+    }
+}

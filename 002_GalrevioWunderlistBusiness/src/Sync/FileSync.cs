@@ -10,6 +10,7 @@ using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Business.Entities;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {
@@ -37,12 +38,13 @@ namespace Galrevio.Wunderlist.Business.Sync
 
             // Triggers are switched off and the network marked unavailable before removal, so no
             // sync starts during the reset; setting IsAvailable false notifies observers and the
-            // next read schedules a fresh ping.
+            // next read schedules a fresh ping. The triggers go back on once the reset is done.
             _syncTriggers.Active = false;
             _network.IsAvailable = false;
 
             _workspace.RemoveSyncedEntities();
             _syncSettings.Reset();
+            _syncTriggers.Active = true;
         }
     }
 }

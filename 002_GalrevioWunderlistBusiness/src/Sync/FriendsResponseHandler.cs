@@ -4,6 +4,7 @@ using System.Linq;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Friend = Galrevio.Wunderlist.Business.Entities.Friend;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

@@ -8,6 +8,7 @@ using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

@@ -5,6 +5,7 @@ using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
 using System.Reactive.Subjects;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

@@ -3,11 +3,8 @@ using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Common;
-using Galrevio.Wunderlist.Data.WunderAPI.DTOs;
-using Galrevio.Wunderlist.Business.Helpers;
 using Galrevio.Wunderlist.Common.Localization;
 using System.Reactive.Disposables;
-using Galrevio.Wunderlist.Data.Utils;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

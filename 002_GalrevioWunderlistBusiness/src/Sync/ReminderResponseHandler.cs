@@ -5,6 +5,7 @@ using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Reminder = Galrevio.Wunderlist.Business.Entities.Reminder;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {
@@ -63,7 +64,7 @@ namespace Galrevio.Wunderlist.Business.Sync
 				{
 					task.Reminders.ForEach(r => r.DeletedAt = DateTime.Now);
 				}
-				existingReminder = new Reminder(fireEvent: false) { Task = task };
+				existingReminder = new Reminder(false) { Task = task };
 				UpdateEntity(existingReminder, dto);
 
 				// On the very first sync (no LastSynced), a reminder that is already due is marked

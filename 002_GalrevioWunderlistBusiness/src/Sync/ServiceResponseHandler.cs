@@ -20,8 +20,19 @@ namespace Galrevio.Wunderlist.Business.Sync
             _user = settings.User;
         }
 
+        /// <summary>
+        /// A facebook service marks the user as connected to Facebook.
+        /// </summary>
         public void Store(IEnumerable<ServiceResponse> services)
         {
+            foreach (ServiceResponse service in services)
+            {
+                if (service.ProviderType == "facebook" && !_user.FacebookConnected)
+                {
+                    _user.FacebookConnected = true;
+                    _updates.Update(_user);
+                }
+            }
         }
     }
 }

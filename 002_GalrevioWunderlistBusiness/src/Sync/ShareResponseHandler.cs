@@ -6,6 +6,7 @@ using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Business.Entities.Events;
 using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Share = Galrevio.Wunderlist.Business.Entities.Share;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

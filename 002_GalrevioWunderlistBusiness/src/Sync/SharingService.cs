@@ -7,6 +7,9 @@ using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
+using Friend = Galrevio.Wunderlist.Business.Entities.Friend;
+using Share = Galrevio.Wunderlist.Business.Entities.Share;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

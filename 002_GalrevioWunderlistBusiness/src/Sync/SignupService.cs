@@ -6,6 +6,7 @@ using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

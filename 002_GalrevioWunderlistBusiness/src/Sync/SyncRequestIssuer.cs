@@ -184,11 +184,10 @@ namespace Galrevio.Wunderlist.Business.Sync
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await it. Any exception other than
-        /// WunderApiException escapes to the synchronization context, and InProgress goes false
-        /// only after the quota await finishes.
+        /// Runs to its end before it returns, so the request completes only after the quota and
+        /// the step are stored.
         /// </summary>
-        public async void Visit(FetchUpdates request)
+        public void Visit(FetchUpdates request)
         {
             try
             {
@@ -198,7 +197,7 @@ namespace Galrevio.Wunderlist.Business.Sync
                 Update update = ((IBatch)this._client).FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
                 this.StoreFetchUpdatesResponse(update);
                 Quota quota = this._quota;
-                quota.Limit = await this._client.FetchQuotaAsync();
+                quota.Limit = this._client.FetchQuotaAsync().GetAwaiter().GetResult();
                 // The step is recorded only after both the updates and the quota have been stored.
                 this._syncProgress.SyncStep = SyncStep.FetchUpdates;
             }

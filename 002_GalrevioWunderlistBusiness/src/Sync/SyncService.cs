@@ -5,6 +5,7 @@ using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Common.Localization;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Sync
 {

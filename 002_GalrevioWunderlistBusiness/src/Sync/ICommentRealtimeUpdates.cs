@@ -1,0 +1,9 @@
+namespace Galrevio.Wunderlist.Business.Sync
+{
+    /// <summary>
+    /// Realtime changesets of comments.
+    /// </summary>
+    public interface ICommentRealtimeUpdates : IRealtimeUpdates
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Galrevio.Wunderlist.Business.Sync
+{
+    /// <summary>
+    /// Realtime changesets of file attachments.
+    /// </summary>
+    public interface IFileRealtimeUpdates : IRealtimeUpdates
+    {
+    }
+}

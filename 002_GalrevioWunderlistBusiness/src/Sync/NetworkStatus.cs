@@ -99,7 +99,7 @@ namespace Galrevio.Wunderlist.Business.Sync
         {
             if (!address.Contains("://"))
                 address = "http://" + address;
-            return new Uri(address).Host;
+            return new Uri(address).Authority;
         }
 
         void OnNetworkAddressChanged(object sender, EventArgs args)
@@ -125,8 +125,8 @@ namespace Galrevio.Wunderlist.Business.Sync
             var client = new HttpClient {Timeout = 30.Seconds()};
             try
             {
-                // The ping always uses plain http on the default port, whatever scheme the
-                // configured server address had.
+                // The ping always uses plain http, on the port the configured server address
+                // names (else the default one), whatever scheme it had.
                 var response = await client.GetAsync("http://" + hostAddress + "/api/ping");
                 return response.StatusCode.Success();
             }

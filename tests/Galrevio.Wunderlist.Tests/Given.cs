@@ -1,14 +1,36 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Data.LocalStorage;
+using Galrevio.Wunderlist.Data.WunderAPI;
+using Galrevio.Wunderlist.Example;
+using Galrevio.Wunderlist.Stubs.WunderServer;
 
 namespace Galrevio.Wunderlist.Tests
 {
     /// <summary>
-    /// A data context over a fresh folder, as the program makes one.
+    /// Data contexts over fresh folders, the stand-in server on a free loopback port, and clients
+    /// joined as the example joins them.
     /// </summary>
     internal static class Given
     {
+        /// <summary>
+        /// What a UI would answer; each migration question answers as set.
+        /// </summary>
+        public class Answers : ISystemInfo, IAskForMigration
+        {
+            public string Platform { get { return "Tests"; } }
+            public string System { get { return "Linux"; } }
+            public string SystemVersion { get { return "1"; } }
+            public bool MigrateWunderlist1 { get; set; }
+            public bool MigrateOfflineData { get; set; }
+            public bool MigrateFromWunderlist1() { return MigrateWunderlist1; }
+            public bool MigrateOfflineDataLogin() { return MigrateOfflineData; }
+            public bool MigrateOfflineDataSignup() { return MigrateOfflineData; }
+        }
+
         public static string NewFolder()
         {
             return Path.Combine(Path.GetTempPath(), "wl-" + Guid.NewGuid().ToString("N"));
@@ -17,6 +39,26 @@ namespace Galrevio.Wunderlist.Tests
         public static DataContext NewContext(string folder = null, IStoreSerializer serializer = null)
         {
             return new DataContext(serializer ?? new XmlStoreSerializer()) { DataFolder = folder ?? NewFolder() };
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public static StubServer Server()
+        {
+            return StubServer.Start(FreePort());
+        }
+
+        public static App App(StubServer server, DataContext data = null, Answers answers = null)
+        {
+            answers = answers ?? new Answers();
+            return new App(server.Environment, new Uri(server.BaseUrl.Replace("http", "ws") + "/realtime/"), data ?? NewContext(), answers, answers);
         }
     }
 }

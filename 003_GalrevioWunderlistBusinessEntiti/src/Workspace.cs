@@ -15,16 +15,16 @@ namespace Galrevio.Wunderlist.Business.Entities
     {
         public Workspace()
         {
-            TaskLists = new ObservableCollection<TaskList> { new Inbox() };
-            Shares = new ObservableCollection<Share>();
-            Friends = new ObservableCollection<Friend>();
-            Notifications = new ObservableCollection<Notification>();
-            Files = new ObservableCollection<FileAttachment>();
-            Comments = new ObservableCollection<Comment>();
+            TaskLists = new LockedObservableCollection<TaskList> { new Inbox() };
+            Shares = new LockedObservableCollection<Share>();
+            Friends = new LockedObservableCollection<Friend>();
+            Notifications = new LockedObservableCollection<Notification>();
+            Files = new LockedObservableCollection<FileAttachment>();
+            Comments = new LockedObservableCollection<Comment>();
         }
 
         [XmlIgnore]
-        public ObservableCollection<TaskList> TaskLists { get; private set; }
+        public LockedObservableCollection<TaskList> TaskLists { get; private set; }
 
         /// <summary>
         /// The serialized form of TaskLists; setting it replaces the collection.
@@ -33,14 +33,14 @@ namespace Galrevio.Wunderlist.Business.Entities
         public TaskList[] TaskListsAsArray
         {
             get { lock (SyncRoot) return TaskLists.ToArray(); }
-            set { TaskLists = new ObservableCollection<TaskList>(value); }
+            set { TaskLists = new LockedObservableCollection<TaskList>(value); }
         }
 
-        public ObservableCollection<Share> Shares { get; private set; }
-        public ObservableCollection<Friend> Friends { get; private set; }
-        public ObservableCollection<Notification> Notifications { get; private set; }
-        public ObservableCollection<FileAttachment> Files { get; private set; }
-        public ObservableCollection<Comment> Comments { get; private set; }
+        public LockedObservableCollection<Share> Shares { get; private set; }
+        public LockedObservableCollection<Friend> Friends { get; private set; }
+        public LockedObservableCollection<Notification> Notifications { get; private set; }
+        public LockedObservableCollection<FileAttachment> Files { get; private set; }
+        public LockedObservableCollection<Comment> Comments { get; private set; }
 
         private object SyncRoot
         {

@@ -11,6 +11,7 @@ using Galrevio.Wunderlist.Data.Payment;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch;
+using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Business.Payment
 {
@@ -79,7 +80,7 @@ namespace Galrevio.Wunderlist.Business.Payment
             string paymentUri = _wunderPay.GetPaymentUri(ToDto(product), currency);
             // Opens the checkout page in the default browser; payment finishes there, so only
             // later polling can detect it.
-            Process.Start(new ProcessStartInfo(paymentUri));
+            Process.Start(new ProcessStartInfo(paymentUri) { UseShellExecute = true });
 
             PeriodicallyCheckForConfirmation();
         }

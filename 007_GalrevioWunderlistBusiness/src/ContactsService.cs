@@ -7,9 +7,10 @@ using System.Threading.Tasks;
 using Wunder.OfficeWrapper;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
-using Galrevio.Wunderlist.Business.Entities.Provider;
+using static Galrevio.Wunderlist.Business.Entities.Provider;
 using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Data.LocalStorage;
+using Task = System.Threading.Tasks.Task;
 
 #endregion
 

@@ -27,6 +27,7 @@ namespace Galrevio.Wunderlist.Tests
     /// Facebook, payment and Outlook contacts over their stand-ins, with a client against the
     /// stand-in server.
     /// </summary>
+    [Collection("Apps")]
     public sealed class SideTests : IDisposable
     {
         private readonly StubServer _server = Given.Server();

@@ -29,12 +29,13 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         public TimeSpan Timeout { get; set; }
 
         /// <summary>
-        /// Rethrows HttpRequestException as TransportException and an HttpClient timeout as
-        /// TimeoutException; any other exception is left to the caller.
+        /// Rethrows HttpRequestException, and a request on a client already closed, as
+        /// TransportException and an HttpClient timeout as TimeoutException; any other exception
+        /// is left to the caller.
         /// </summary>
         public static void WrapAndThrowKnownExceptions(Exception ex)
         {
-            if (ex is HttpRequestException)
+            if (ex is HttpRequestException || ex is ObjectDisposedException)
             {
                 throw new TransportException(ex);
             }

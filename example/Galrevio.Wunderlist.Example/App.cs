@@ -1,12 +1,16 @@
 using System;
 using System.Reactive.Concurrency;
+using System.Reactive.Linq;
 using Akavache;
 using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
+using Galrevio.Wunderlist.Business.Facebook;
 using Galrevio.Wunderlist.Business.Migration;
+using Galrevio.Wunderlist.Business.Payment;
 using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Data.LocalStorage;
+using Galrevio.Wunderlist.Data.Payment;
 using Galrevio.Wunderlist.Data.Realtime;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Pusher;
@@ -16,12 +20,14 @@ namespace Galrevio.Wunderlist.Example
 {
     /// <summary>
     /// Creates the client's classes for one data folder and sets them going: the sync runs on the
-    /// network status, the periodic and the update triggers from here on.
+    /// network status, the periodic and the update triggers from here on, and the realtime sync
+    /// once the user is signed in.
     /// </summary>
     public sealed class App : IDisposable
     {
         private readonly UpdateSyncTrigger _updateTrigger;
         private readonly PeriodicalSyncTrigger _periodicalTrigger;
+        private readonly FileDownloader _fileDownloader;
 
         public App(IWunderEnvironment environment, Uri realtimeEndpoint, DataContext data, ISystemInfo systemInfo, IAskForMigration askForMigration)
         {
@@ -61,6 +67,8 @@ namespace Galrevio.Wunderlist.Example
             CommentSync = new CommentSync(new CommentRealtimeUpdates(realtime, new CommentChangesetCatchUp(Clients, Settings), Scheduler.Default),
                 Clients, Workspace, Settings, Progress, new CommentResponseHandler(Workspace, commentUpdates, Friends), UnsyncedItems);
             Realtime = new RealtimeSync(realtime, userUpdates, FileSync, CommentSync, Settings, Workspace);
+            _fileDownloader = new FileDownloader();
+            Avatars = new AvatarDownloadService(data, Clients, _fileDownloader);
 
             var dependencyLoader = new DependencyLoader(Workspace, Clients, Settings, listHandler, taskHandler, shareHandler,
                 new Lazy<FileSync>(() => FileSync), new Lazy<ICommentSync>(() => CommentSync));
@@ -85,6 +93,13 @@ namespace Galrevio.Wunderlist.Example
             Newsletter = new NewsletterSubscriptionService(Clients);
             Sharing = new SharingService(Clients, Settings, shareHandler, Workspace, Sync);
             Resync = new ForcedResync(data, Triggers, Network, Progress);
+            Facebook = new FacebookService(Clients, Settings, Login, friendsHandler);
+            Payment = new PaymentService(new PaymentClient(Http, environment), Clients, userHandler);
+            Contacts = new ContactsService(data);
+
+            // The realtime sync starts at once for a user signed in before, else at the login or
+            // signup that stores the token.
+            userUpdates.StartWith(Settings.User).Where(u => !string.IsNullOrEmpty(u.AuthToken)).Take(1).Subscribe(_ => Realtime.Start());
         }
 
         public DataContext Data { get; private set; }
@@ -103,6 +118,7 @@ namespace Galrevio.Wunderlist.Example
         public FileSync FileSync { get; private set; }
         public CommentSync CommentSync { get; private set; }
         public RealtimeSync Realtime { get; private set; }
+        public AvatarDownloadService Avatars { get; private set; }
         public SyncService Sync { get; private set; }
         public SyncTriggers Triggers { get; private set; }
         public LoginService Login { get; private set; }
@@ -113,6 +129,9 @@ namespace Galrevio.Wunderlist.Example
         public NewsletterSubscriptionService Newsletter { get; private set; }
         public SharingService Sharing { get; private set; }
         public ForcedResync Resync { get; private set; }
+        public FacebookService Facebook { get; private set; }
+        public PaymentService Payment { get; private set; }
+        public ContactsService Contacts { get; private set; }
 
         public void Dispose()
         {
@@ -123,6 +142,7 @@ namespace Galrevio.Wunderlist.Example
             Persister.Dispose();
             Data.Dispose();
             Http.Dispose();
+            _fileDownloader.Dispose();
         }
     }
 }

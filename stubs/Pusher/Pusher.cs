@@ -118,7 +118,8 @@ namespace Pusher
         private readonly Options _options;
         private readonly Dictionary<string, Channel> _channels = new Dictionary<string, Channel>();
         private readonly Dictionary<string, Action<object, Event>> _subscriptions = new Dictionary<string, Action<object, Event>>();
-        private readonly SemaphoreSlim _sendLock = new SemaphoreSlim(1);
+        // Connecting, reconnecting and subscribing take turns, so one socket is open at a time.
+        private readonly SemaphoreSlim _lock = new SemaphoreSlim(1);
         private WebSocket _socket;
 
         public Pusher(IConnectionFactory connectionFactory, string appKey, Options options)
@@ -140,27 +141,43 @@ namespace Pusher
 
         public async Task ConnectAsync()
         {
-            _socket = await _connectionFactory.ConnectAsync(_appKey, _options);
-            var receiving = ReceiveAsync(_socket);
-            foreach (string channel in Channels())
+            await _lock.WaitAsync();
+            try
             {
-                await SendSubscribeAsync(channel);
+                await OpenAsync();
+            }
+            finally
+            {
+                _lock.Release();
             }
         }
 
         /// <summary>
-        /// Drops the current socket and connects again, with the channels subscribed before.
+        /// Unless the socket is still open, drops it and connects again, with the channels
+        /// subscribed before.
         /// </summary>
         public async Task Reconnect()
         {
-            WebSocket old = _socket;
-            _socket = null;
-            if (old != null)
+            await _lock.WaitAsync();
+            try
             {
-                old.Abort();
-                old.Dispose();
+                if (_socket != null && _socket.State == WebSocketState.Open)
+                {
+                    return;
+                }
+                WebSocket old = _socket;
+                _socket = null;
+                if (old != null)
+                {
+                    old.Abort();
+                    old.Dispose();
+                }
+                await OpenAsync();
             }
-            await ConnectAsync();
+            finally
+            {
+                _lock.Release();
+            }
         }
 
         public async Task<Channel> SubscribeToChannelAsync(string channelName)
@@ -174,8 +191,33 @@ namespace Pusher
                     _channels.Add(channelName, channel);
                 }
             }
-            await SendSubscribeAsync(channelName);
+            await _lock.WaitAsync();
+            try
+            {
+                // Without a socket yet, the next connect subscribes it.
+                if (_socket != null)
+                {
+                    await SendSubscribeAsync(channelName);
+                }
+            }
+            finally
+            {
+                _lock.Release();
+            }
             return channel;
+        }
+
+        /// <summary>
+        /// Opens a socket and subscribes the known channels on it; the caller holds _lock.
+        /// </summary>
+        private async Task OpenAsync()
+        {
+            _socket = await _connectionFactory.ConnectAsync(_appKey, _options);
+            var receiving = ReceiveAsync(_socket);
+            foreach (string channel in Channels())
+            {
+                await SendSubscribeAsync(channel);
+            }
         }
 
         private List<string> Channels()
@@ -186,18 +228,13 @@ namespace Pusher
             }
         }
 
+        /// <summary>
+        /// Sends pusher:subscribe on the current socket; the caller holds _lock.
+        /// </summary>
         private async Task SendSubscribeAsync(string channel)
         {
             string json = JsonConvert.SerializeObject(new { @event = "pusher:subscribe", data = new { channel } });
-            await _sendLock.WaitAsync();
-            try
-            {
-                await _socket.SendAsync(new ArraySegment<byte>(Encoding.UTF8.GetBytes(json)), WebSocketMessageType.Text, true, CancellationToken.None);
-            }
-            finally
-            {
-                _sendLock.Release();
-            }
+            await _socket.SendAsync(new ArraySegment<byte>(Encoding.UTF8.GetBytes(json)), WebSocketMessageType.Text, true, CancellationToken.None);
         }
 
         private async Task ReceiveAsync(WebSocket socket)

@@ -14,7 +14,8 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
     /// Files: metadata in _files, bytes at {server}/storage/{fileId} (no token, like signed
     /// addresses), chunked uploads in numbered parts joined on confirmation. Comments: _comments in
     /// order, ids "c" + zero-padded number so they sort by age. Both record change sets
-    /// (subject_type "Attachment" or "Message", container "tasks") with ids from one counter.
+    /// (subject_type "Attachment" or "Message", container "tasks") with ids from one counter, and
+    /// publish them through realtime (Realtime.cs).
     /// Payment: a product list and checkout pages that take no payment; no account becomes pro.
     /// </summary>
     internal sealed partial class WunderApi
@@ -48,11 +49,13 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
 
         private void Change(string verb, string subjectType, JObject subject, string taskId)
         {
-            _changes.Add(new JObject
+            var change = new JObject
             {
                 ["id"] = (_changes.Count + 1).ToString(), ["verb"] = verb, ["subject_id"] = subject["id"], ["subject_type"] = subjectType,
                 ["container_id"] = taskId, ["container_type"] = "tasks", ["data"] = Out(subject)
-            });
+            };
+            _changes.Add(change);
+            Publish(change, taskId);
         }
 
         private Reply Changes(string subjectType, JObject p, JObject me)

@@ -25,16 +25,23 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
     public sealed class StubServer : IDisposable, IAsyncDisposable
     {
         private readonly WebApplication _app;
+        private readonly WunderApi _api;
 
-        private StubServer(WebApplication app, int port)
+        private StubServer(WebApplication app, WunderApi api, int port)
         {
             _app = app;
+            _api = api;
             BaseUrl = "http://127.0.0.1:" + port;
         }
 
         public string BaseUrl { get; private set; }
 
         public WunderEnvironment Environment => CreateEnvironment(BaseUrl);
+
+        /// <summary>
+        /// How many realtime sockets are subscribed to the channel now.
+        /// </summary>
+        public int RealtimeSubscribers(string channel) => _api.Subscribers(channel);
 
         /// <summary>
         /// Binds 127.0.0.1:port and starts serving. products is the payment product list; null
@@ -46,13 +53,16 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
             builder.Logging.ClearProviders();
             builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
             var app = builder.Build();
-            app.Run(new WunderApi(products).HandleAsync);
+            var api = new WunderApi(products);
+            app.UseWebSockets();
+            app.Run(api.HandleAsync);
             app.StartAsync().GetAwaiter().GetResult();
-            return new StubServer(app, port);
+            return new StubServer(app, api, port);
         }
 
         /// <summary>
-        /// The addresses the clients use for a server at baseUrl (no trailing slash).
+        /// The addresses the clients use for a server at baseUrl (no trailing slash). The realtime
+        /// endpoint (the example's App takes it apart) is ws://127.0.0.1:port/realtime/.
         /// </summary>
         public static WunderEnvironment CreateEnvironment(string baseUrl)
         {
@@ -63,7 +73,8 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
                 FileServer = baseUrl + "/files-api",
                 ChatterServer = baseUrl + "/chatter",
                 PaymentServer = baseUrl,
-                TrackingServer = baseUrl + "/tracking"
+                TrackingServer = baseUrl + "/tracking",
+                PusherAppKey = "stand-in"
             };
         }
 
@@ -111,6 +122,11 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
 
         public async Task HandleAsync(HttpContext context)
         {
+            if (context.WebSockets.IsWebSocketRequest && context.Request.Path.StartsWithSegments("/realtime/app"))
+            {
+                await RealtimeAsync(context);
+                return;
+            }
             var raw = new MemoryStream();
             await context.Request.Body.CopyToAsync(raw);
             Reply reply;

@@ -71,7 +71,7 @@ namespace Galrevio.Wunderlist.Tests
         {
             FacebookClient.Graph = FacebookClient.Graph ?? new FacebookGraph { Address = new Uri("https://graph.example/"), PageSize = 2 };
             FacebookClient.Graph.Users.AddRange(users);
-            var facebook = new FacebookService(app.Clients, app.Settings, app.Login, new FriendsResponseHandler(app.Workspace, app.Settings));
+            var facebook = app.Facebook;
             facebook.ConnectResponse.Subscribe(outcomes.Add);
             return facebook;
         }
@@ -131,6 +131,7 @@ namespace Galrevio.Wunderlist.Tests
             var facebook = Facebook(_app, outcomes, Person("Ann"));
             facebook.ProcessFacebookUrl(Callback("access_token=token-Ann"));
             Next<FacebookLoginSuccess>(outcomes);
+            _app.Sync.Issue(new EmptyRequest()).Wait();
 
             facebook.Disconnect();
             Next<FacebookDisconnectSuccess>(outcomes);
@@ -151,7 +152,7 @@ namespace Galrevio.Wunderlist.Tests
         [Fact]
         public async Task ProductsComeByDuration()
         {
-            var products = await Payment(_app, _server.Environment, _app.Clients).GetProductsAsync("EUR");
+            var products = await _app.Payment.GetProductsAsync("EUR");
             Assert.Equal("pro.monthly", products[SubscriptionDuration.Monthly].ProductId);
             Assert.Equal("pro.yearly", products[SubscriptionDuration.Yearly].ProductId);
         }
@@ -159,7 +160,7 @@ namespace Galrevio.Wunderlist.Tests
         [Fact]
         public async Task CancellingTheSubscriptionIsAccepted()
         {
-            await Payment(_app, _server.Environment, _app.Clients).CancelSubscriptionAsync();
+            await _app.Payment.CancelSubscriptionAsync();
         }
 
         [Fact]
@@ -171,7 +172,7 @@ namespace Galrevio.Wunderlist.Tests
                 new Contact { Id = "c2", Name = "Bob", Email = "bob@example.com" },
                 new Contact { Id = "c3", Name = "Cy" }
             };
-            var contacts = new ContactsService(_app.Data);
+            var contacts = _app.Contacts;
             int changed = 0;
             contacts.ContactsChanged += (s, e) => changed++;
 

@@ -216,8 +216,8 @@ namespace Galrevio.Wunderlist.Tests
 
             task.ChangeTitle("Paint the door");
 
-            Eventually(() => List(second, "Home").Tasks.Single().Title == "Paint the door");
-            Assert.NotEqual(tasksFingerprint, second.Settings.SyncSettings.Fingerprints.Tasks);
+            Eventually(() => List(second, "Home").Tasks.Single().Title == "Paint the door"
+                && tasksFingerprint != second.Settings.SyncSettings.Fingerprints.Tasks);
             Assert.Equal(2, second.Workspace.Workspace.TaskLists.Count(l => l.Title == "Home" || l.IsInbox));
         }
     

@@ -214,18 +214,18 @@ namespace Galrevio.Wunderlist.Business.Sync
             };
 
             // Get a file response
-            FileResponse attribs;
-            // An attachment without a remote ID is created on the server first; one that already
-            // has a remote ID reuses its existing server record, so a retry does not create a
-            // duplicate.
-            if (String.IsNullOrEmpty(attachment.RemoteID))
+            FileResponse attribs = null;
+            // An attachment that already has a remote ID reuses its existing server record, so a
+            // retry does not create a duplicate; one without a remote ID, or whose record is gone
+            // from the server (404 gives null), is created on the server first.
+            if (!String.IsNullOrEmpty(attachment.RemoteID))
+            {
+                attribs = await _client.GetAttachmentAsync(attachment.RemoteID);
+            }
+            if (attribs == null)
             {
                 var task = _workspace.TaskByRemoteID(attachment.TaskId, attachment.TaskId);
                 attribs = await _client.CreateAttachmentAsync(task.RemoteID, attachment.LocalID, attachment.Name, source.Length, mimeType, cancellation);
-            }
-            else
-            {
-                attribs = await _client.GetAttachmentAsync(attachment.RemoteID);
             }
 
             // copy response info to entity
@@ -245,14 +245,14 @@ namespace Galrevio.Wunderlist.Business.Sync
             {
                 attachment.SetState(FileAttachmentState.Downloading);
 
-                // fetch a new read address if 'ReadAddressExpiresAt' has passed
-                if (DateTime.UtcNow > attachment.ReadAddressExpiresAt)
-                {
-                    await UpdateAttachmentAsync(attachment);
-                }
-
                 try
                 {
+                    // fetch a new read address if 'ReadAddressExpiresAt' has passed
+                    if (DateTime.UtcNow > attachment.ReadAddressExpiresAt)
+                    {
+                        await UpdateAttachmentAsync(attachment);
+                    }
+
                     using (Stream destination = await _storageProvider.OpenWriteAsync(_attachmentStore.GetStorageName(attachment)))
                     {
                         // Appending at the current end lets an interrupted download resume: the
@@ -297,6 +297,9 @@ namespace Galrevio.Wunderlist.Business.Sync
         private async Task UpdateAttachmentAsync(FileAttachment attachment)
         {
             FileResponse response = await _client.GetAttachmentAsync(attachment.RemoteID);
+            // A file gone from the server (404 gives null) fails the download like a missing file.
+            if (response == null)
+                throw new FileNotFoundException("The file is gone from the server.", attachment.Name);
             _responseHandler.HandleResponse(response);
         }
 

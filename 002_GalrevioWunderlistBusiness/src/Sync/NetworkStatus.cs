@@ -81,10 +81,9 @@ namespace Galrevio.Wunderlist.Business.Sync
                 // running task.
                 if (_task == null || IsFinished(_task))
                 {
-                    // DetermineAvailability is async void, so the stored task completes at its
-                    // first await, before the ping finishes; awaiting it does not guarantee an
-                    // updated value.
-                    _task = Task.Factory.StartNew(DetermineAvailability);
+                    // The stored task completes once the ping has answered and the value is
+                    // updated.
+                    _task = Task.Factory.StartNew(DetermineAvailability).Unwrap();
                 }
                 return _task;
             }
@@ -107,7 +106,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             DetermineAvailabilityAsync();
         }
 
-        async void DetermineAvailability()
+        async Task DetermineAvailability()
         {
             var isAvailable = await PingAsync(_hostAddress);
             if (isAvailable != _isAvailable)

@@ -36,7 +36,7 @@ namespace Galrevio.Wunderlist.Business.Sync
         }
 
         /// <summary>
-        /// Reconnects the realtime link; the catch-up follows on Connected.
+        /// Reconnects the realtime link unless it is open; the catch-up follows on Connected.
         /// </summary>
         public void CheckConnection()
         {
@@ -45,8 +45,9 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         private async void CatchUp()
         {
-            // Without a last changeset nothing was seen yet, so there is nothing to catch up on.
-            if (string.IsNullOrEmpty(_catchUp.LastChangeset))
+            // Without a last changeset nothing was seen yet, so there is nothing to catch up on;
+            // without observers (the syncs are disposed) nobody would get what it fetched.
+            if (string.IsNullOrEmpty(_catchUp.LastChangeset) || !_changesets.HasObservers)
             {
                 return;
             }

@@ -222,7 +222,7 @@ namespace Galrevio.Wunderlist.Tests
         }
     
 
-        private static string ShareTo(App app, string email)
+        private static string ShareTo(App app)
         {
             return app.Workspace.Workspace.Shares.Single(share => share.RecipientID == app.Settings.User.RemoteID && share.AcceptedAt == null).RemoteID;
         }
@@ -245,10 +245,10 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Null(List(joe, "Party"));
             Assert.True(joe.Workspace.Workspace.Notifications.Single(n => n.TriggerType == NotificationTriggers.ShareCreated).IsOpenInvitation);
 
-            joe.Sharing.AcceptAsync(ShareTo(joe, "joe@example.com")).Wait();
+            joe.Sharing.AcceptAsync(ShareTo(joe)).Wait();
             joe.Sync.Issue(new FetchUpdates()).Wait();
             Assert.Equal("Cake", List(joe, "Party").Tasks.Single().Title);
-            kim.Clients.WunderClient.DeclineShare(ShareTo(kim, "kim@example.com"));
+            kim.Clients.WunderClient.DeclineShare(ShareTo(kim));
             Sync(owner);
             Assert.Equal(2, list.Members.Count);
 
@@ -259,7 +259,7 @@ namespace Galrevio.Wunderlist.Tests
 
             owner.Sharing.InviteAsync(list, new Provider("kim@example.com", Provider.ProviderType.Email), "").Wait();
             Sync(kim);
-            kim.Sharing.AcceptAsync(ShareTo(kim, "kim@example.com")).Wait();
+            kim.Sharing.AcceptAsync(ShareTo(kim)).Wait();
             Sync(owner);
             Membership member = list.Members.Single(m => m.ID == kim.Settings.User.RemoteID);
             owner.Sharing.RemoveMemberAsync(list, member).Wait();

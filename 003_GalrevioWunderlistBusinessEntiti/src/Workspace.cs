@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -32,7 +31,7 @@ namespace Galrevio.Wunderlist.Business.Entities
         [XmlArray("TaskLists")]
         public TaskList[] TaskListsAsArray
         {
-            get { lock (SyncRoot) return TaskLists.ToArray(); }
+            get { lock (TaskLists.SyncRoot) return TaskLists.ToArray(); }
             set { TaskLists = new LockedObservableCollection<TaskList>(value); }
         }
 
@@ -42,14 +41,9 @@ namespace Galrevio.Wunderlist.Business.Entities
         public LockedObservableCollection<FileAttachment> Files { get; private set; }
         public LockedObservableCollection<Comment> Comments { get; private set; }
 
-        private object SyncRoot
-        {
-            get { return ((ICollection)TaskLists).SyncRoot; }
-        }
-
         public TaskList GetInbox()
         {
-            lock (SyncRoot) return TaskLists.First(list => list.IsInbox);
+            return TaskLists.First(list => list.IsInbox);
         }
 
         /// <summary>
@@ -57,7 +51,7 @@ namespace Galrevio.Wunderlist.Business.Entities
         /// </summary>
         public void AddTaskList(TaskList list, Group group = null)
         {
-            lock (SyncRoot)
+            lock (TaskLists.SyncRoot)
             {
                 if (!TaskLists.Contains(list))
                 {
@@ -68,12 +62,12 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public void RemoveTaskList(TaskList list)
         {
-            lock (SyncRoot) TaskLists.Remove(list);
+            TaskLists.Remove(list);
         }
 
         public TaskList ListByRemoteID(string remoteId, string localId = null)
         {
-            lock (SyncRoot) return TaskLists.FirstOrDefault(list => Matches(list.RemoteID, list.LocalID, remoteId, localId));
+            return TaskLists.FirstOrDefault(list => Matches(list.RemoteID, list.LocalID, remoteId, localId));
         }
 
         /// <summary>
@@ -82,17 +76,14 @@ namespace Galrevio.Wunderlist.Business.Entities
         public IEnumerable<Task> TasksWhere(Func<Task, bool> predicate)
         {
             var tasks = new List<Task>();
-            lock (SyncRoot)
+            foreach (TaskList list in TaskLists)
             {
-                foreach (TaskList list in TaskLists)
+                lock (list.Tasks.SyncRoot)
                 {
-                    lock (list.Tasks.SyncRoot)
+                    foreach (Task task in list.Tasks)
                     {
-                        foreach (Task task in list.Tasks)
-                        {
-                            tasks.Add(task);
-                            tasks.AddRange(task.Subtasks);
-                        }
+                        tasks.Add(task);
+                        tasks.AddRange(task.Subtasks);
                     }
                 }
             }
@@ -125,22 +116,22 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public IEnumerable<Comment> CommentsFor(Task task)
         {
-            lock (((ICollection)Comments).SyncRoot) return Comments.Where(c => c.BelongsTo(task)).ToList();
+            return Comments.Where(c => c.BelongsTo(task)).ToList();
         }
 
         public Comment CommentByLocalID(string localId)
         {
-            lock (((ICollection)Comments).SyncRoot) return Comments.FirstOrDefault(c => c.LocalID == localId);
+            return Comments.FirstOrDefault(c => c.LocalID == localId);
         }
 
         public IEnumerable<FileAttachment> FilesFor(Task task)
         {
-            lock (((ICollection)Files).SyncRoot) return Files.Where(f => f.BelongsTo(task)).ToList();
+            return Files.Where(f => f.BelongsTo(task)).ToList();
         }
 
         public FileAttachment FileByRemoteID(string remoteId, string localId = null)
         {
-            lock (((ICollection)Files).SyncRoot) return Files.FirstOrDefault(f => Matches(f.RemoteID, f.LocalID, remoteId, localId));
+            return Files.FirstOrDefault(f => Matches(f.RemoteID, f.LocalID, remoteId, localId));
         }
 
         public FileAttachment FileByLocalID(string localId)
@@ -150,37 +141,37 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public void InsertFile(int index, FileAttachment file)
         {
-            lock (((ICollection)Files).SyncRoot) Files.Insert(index, file);
+            Files.Insert(index, file);
         }
 
         public void RemoveFile(FileAttachment file)
         {
-            lock (((ICollection)Files).SyncRoot) Files.Remove(file);
+            Files.Remove(file);
         }
 
         public void AddNotification(Notification notification)
         {
-            lock (((ICollection)Notifications).SyncRoot) Notifications.Add(notification);
+            Notifications.Add(notification);
         }
 
         public void RemoveNotification(Notification notification)
         {
-            lock (((ICollection)Notifications).SyncRoot) Notifications.Remove(notification);
+            Notifications.Remove(notification);
         }
 
         public Share ShareByRemoteID(string remoteId)
         {
-            lock (((ICollection)Shares).SyncRoot) return Shares.FirstOrDefault(s => s.RemoteID == remoteId);
+            return Shares.FirstOrDefault(s => s.RemoteID == remoteId);
         }
 
         public void AddShare(Share share)
         {
-            lock (((ICollection)Shares).SyncRoot) Shares.Add(share);
+            Shares.Add(share);
         }
 
         public void RemoveShare(Share share)
         {
-            lock (((ICollection)Shares).SyncRoot) Shares.Remove(share);
+            Shares.Remove(share);
         }
 
         /// <summary>
@@ -193,20 +184,17 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public Friend FriendByID(IEnumerable<Provider> ids)
         {
-            lock (((ICollection)Friends).SyncRoot)
-            {
-                return Friends.FirstOrDefault(f => f.Providers.Any(p => ids.Any(id => id == p || (id.Type == Provider.ProviderType.Unknown && id.ID == p.ID))));
-            }
+            return Friends.FirstOrDefault(f => f.Providers.Any(p => ids.Any(id => id == p || (id.Type == Provider.ProviderType.Unknown && id.ID == p.ID))));
         }
 
         public void AddFriend(Friend friend)
         {
-            lock (((ICollection)Friends).SyncRoot) Friends.Add(friend);
+            Friends.Add(friend);
         }
 
         public void RemoveFriend(Friend friend)
         {
-            lock (((ICollection)Friends).SyncRoot) Friends.Remove(friend);
+            Friends.Remove(friend);
         }
 
         /// <summary>
@@ -231,16 +219,21 @@ namespace Galrevio.Wunderlist.Business.Entities
         }
 
         /// <summary>
+        /// Drops every list but the Inbox, and the Inbox's tasks.
+        /// </summary>
+        public void RemoveListsAndTasks()
+        {
+            TaskList inbox = GetInbox();
+            TaskLists.Where(list => list != inbox).ToList().ForEach(RemoveTaskList);
+            inbox.Tasks.ToList().ForEach(task => inbox.Tasks.Remove(task));
+        }
+
+        /// <summary>
         /// Empties the workspace in place, keeping the Inbox without its tasks.
         /// </summary>
         public void Reset()
         {
-            TaskList inbox = GetInbox();
-            lock (SyncRoot)
-            {
-                TaskLists.Where(list => list != inbox).ToList().ForEach(list => TaskLists.Remove(list));
-            }
-            inbox.Tasks.ToList().ForEach(task => inbox.Tasks.Remove(task));
+            RemoveListsAndTasks();
             Shares.Clear();
             Friends.Clear();
             Notifications.Clear();

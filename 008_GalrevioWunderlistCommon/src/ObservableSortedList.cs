@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace Galrevio.Wunderlist.Common
@@ -9,14 +8,6 @@ namespace Galrevio.Wunderlist.Common
 	/// </summary>
 	public class ObservableSortedList<T> : ObservableCollection<T> where T : ISortableItem
 	{
-		public void AddRange(IEnumerable<T> items)
-		{
-			foreach (T item in items)
-			{
-				Add(item);
-			}
-		}
-
 		protected override void InsertItem(int index, T item)
 		{
 			base.InsertItem(SortedIndex(item, -1), item);

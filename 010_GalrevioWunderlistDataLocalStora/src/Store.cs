@@ -1,4 +1,3 @@
-using System.Collections;
 using Galrevio.Wunderlist.Business.Entities;
 
 namespace Galrevio.Wunderlist.Data.LocalStorage
@@ -29,12 +28,9 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
         /// </summary>
         public void SetUserID(string userId)
         {
-            lock (((ICollection)Workspace.TaskLists).SyncRoot)
+            foreach (TaskList list in Workspace.TaskLists)
             {
-                foreach (TaskList list in Workspace.TaskLists)
-                {
-                    list.SetUserID(userId);
-                }
+                list.SetUserID(userId);
             }
         }
 

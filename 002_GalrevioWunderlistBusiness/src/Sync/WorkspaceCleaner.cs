@@ -1,4 +1,3 @@
-using System.Linq;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 
@@ -18,15 +17,7 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         public void RemoveListsAndTasks()
         {
-            TaskList inbox = _workspace.GetInbox();
-            foreach (TaskList list in _workspace.TaskLists.Where(l => l != inbox).ToList())
-            {
-                _workspace.RemoveTaskList(list);
-            }
-            foreach (Task task in inbox.Tasks.ToList())
-            {
-                inbox.Tasks.Remove(task);
-            }
+            _workspace.RemoveListsAndTasks();
         }
     }
 }

@@ -225,10 +225,7 @@ namespace Galrevio.Wunderlist.Tests
             updates.Update(new[] { list });
 
             string path = Path.Combine(_context.GetDataFolder(), "Wunderlist.dat");
-            for (int i = 0; i < 50 && !File.Exists(path); i++)
-            {
-                System.Threading.Thread.Sleep(100);
-            }
+            Given.Eventually(() => File.Exists(path), 5);
             Assert.Contains("Saved list", File.ReadAllText(path));
         }
     }

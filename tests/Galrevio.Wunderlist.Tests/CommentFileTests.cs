@@ -54,7 +54,7 @@ namespace Galrevio.Wunderlist.Tests
         /// </summary>
         private static Task Pushed(App app, string title)
         {
-            Eventually(() => app.Network.IsAvailable);
+            Given.Eventually(() => app.Network.IsAvailable, 5);
             var list = new TaskList().ChangeTitle("Team");
             app.Workspace.Workspace.AddTaskList(list);
             var task = new Task().ChangeTitle(title);
@@ -79,18 +79,10 @@ namespace Galrevio.Wunderlist.Tests
             _bobFiles = new FileClient(http) { Server = _server.Environment.FileServer };
             _bob.AcceptShare(ann.Clients.WunderClient.Share(plan.TaskList.RemoteID, new EmailRecipient("bob@example.com")).RemoteID);
             ann.Sync.Issue(new FetchUpdates()).Wait();
-            Eventually(() => _server.RealtimeSubscribers(ann.Settings.User.RealtimeChannel) == 1);
+            Given.Eventually(() => _server.RealtimeSubscribers(ann.Settings.User.RealtimeChannel) == 1, 5);
             return ann;
         }
 
-        private static void Eventually(Func<bool> condition)
-        {
-            for (int i = 0; i < 250 && !condition(); i++)
-            {
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         [Fact]
         public async System.Threading.Tasks.Task ACommentWrittenOnATaskReachesTheServer()
@@ -102,7 +94,7 @@ namespace Galrevio.Wunderlist.Tests
             ann.Workspace.Workspace.Comments.Add(comment);
             Events.Current.Publish(new CommentCreated(comment));
 
-            Eventually(() => comment.State == CommentSyncState.Synced);
+            Given.Eventually(() => comment.State == CommentSyncState.Synced, 5);
             var stored = (await ann.Clients.ChatterClient.GetCommentsAsync(plan.RemoteID)).Single();
             Assert.Equal(new[] { comment.RemoteID, "Tomorrow?", comment.LocalID }, new[] { stored.Id, stored.Text, stored.LocalId });
         }
@@ -118,7 +110,7 @@ namespace Galrevio.Wunderlist.Tests
             await _bobChatter.SendCommentAsync(call.RemoteID, new CommentRequest("Call me", "b1", DateTime.Now));
             await _bobChatter.SendCommentAsync(call.RemoteID, new CommentRequest("Please", "b2", DateTime.Now));
             var comments = ann.Workspace.Workspace.Comments;
-            Eventually(() => { lock (((ICollection)comments).SyncRoot) return comments.Count(c => c.TaskId == call.RemoteID) == 2; });
+            Given.Eventually(() => { lock (((ICollection)comments).SyncRoot) return comments.Count(c => c.TaskId == call.RemoteID) == 2; }, 5);
             await ann.Sync.Issue(new FetchUpdates());
 
             Assert.Equal(2, ann.Workspace.Workspace.TaskByRemoteID(call.RemoteID).UnreadCommentsCount);
@@ -157,12 +149,12 @@ namespace Galrevio.Wunderlist.Tests
             _disposables.Add(second);
             await second.Login.Login("ann@example.com", "secret");
             FileAttachment file = null;
-            Eventually(() => (file = second.Workspace.Workspace.FileByRemoteID(uploaded.RemoteID)) != null);
+            Given.Eventually(() => (file = second.Workspace.Workspace.FileByRemoteID(uploaded.RemoteID)) != null, 5);
             await second.Files.DownloadAttachmentAsync(file, CancellationToken.None);
             Assert.Equal(bytes, File.ReadAllBytes(new FileAttachmentStore(second.Storage).GetLocalPath(file)));
 
             second.Files.DeleteAttachment(file);
-            Eventually(() => second.Workspace.Workspace.FileByRemoteID(file.RemoteID) == null);
+            Given.Eventually(() => second.Workspace.Workspace.FileByRemoteID(file.RemoteID) == null, 5);
             Assert.Null(await second.Clients.FileClient.GetAttachmentAsync(file.RemoteID));
         }
 
@@ -176,7 +168,7 @@ namespace Galrevio.Wunderlist.Tests
             var file = await _bobFiles.CreateAttachmentAsync(plan.RemoteID, "b2", "notes.txt", 5, "text/plain", CancellationToken.None);
             await _bobFiles.UploadAttachmentAsync(file, new MemoryStream(Encoding.UTF8.GetBytes("Notes")), null, CancellationToken.None);
 
-            Eventually(() => plan.UnreadCommentsCount == 1 && ann.Workspace.Workspace.FileByRemoteID(file.Id)?.State == FileAttachmentState.Clean);
+            Given.Eventually(() => plan.UnreadCommentsCount == 1 && ann.Workspace.Workspace.FileByRemoteID(file.Id)?.State == FileAttachmentState.Clean, 5);
             Assert.Equal("Done?", ann.Workspace.Workspace.CommentsFor(plan).Single().Text);
             Assert.Equal("notes.txt", ann.Workspace.Workspace.FileByRemoteID(file.Id).Name);
         }

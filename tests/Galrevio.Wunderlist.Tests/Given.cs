@@ -2,11 +2,13 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Example;
 using Galrevio.Wunderlist.Stubs.WunderServer;
+using Xunit;
 
 namespace Galrevio.Wunderlist.Tests
 {
@@ -39,6 +41,18 @@ namespace Galrevio.Wunderlist.Tests
         public static DataContext NewContext(string folder = null, IStoreSerializer serializer = null)
         {
             return new DataContext(serializer ?? new XmlStoreSerializer()) { DataFolder = folder ?? NewFolder() };
+        }
+
+        /// <summary>
+        /// Waits until condition holds, polling, for at most the given seconds.
+        /// </summary>
+        public static void Eventually(Func<bool> condition, int seconds = 10)
+        {
+            for (int i = 0; i < seconds * 50 && !condition(); i++)
+            {
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
         }
 
         public static int FreePort()

@@ -46,14 +46,6 @@ namespace Galrevio.Wunderlist.Tests
             OutlookContacts.Source = null;
         }
 
-        internal static void Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 500 && !condition(); i++)
-            {
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         private static FacebookUser Person(string name, params FacebookUser[] friends)
         {
@@ -118,7 +110,7 @@ namespace Galrevio.Wunderlist.Tests
 
             facebook.FetchFriends();
             var friends = _app.Workspace.Workspace.Friends;
-            Until(() => friends.Count(f => f.AvatarUri != null) == 3);
+            Given.Eventually(() => friends.Count(f => f.AvatarUri != null) == 3);
             Assert.Equal(new[] { "Bob", "Cy", "Di" }, friends.Select(f => f.Name));
             Assert.Equal("fb-Di", friends[2].FacebookProvider.ID);
             Assert.Equal("https://pictures.example/Di", friends[2].AvatarUri);
@@ -325,7 +317,7 @@ namespace Galrevio.Wunderlist.Tests
                 {
                     var products = await payment.GetProductsAsync("EUR");
                     await payment.SubscribeAsync(products[SubscriptionDuration.Yearly], "EUR");
-                    SideTests.Until(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n") && ((CountingClient)(object)client).Batches > 0);
+                    Given.Eventually(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n") && ((CountingClient)(object)client).Batches > 0);
                     Assert.StartsWith(server.Environment.PaymentServer + "/adyen/", File.ReadAllText(opened));
                     Assert.False(app.Settings.User.IsPro);
                 }

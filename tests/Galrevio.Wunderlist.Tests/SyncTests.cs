@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
@@ -55,14 +54,6 @@ namespace Galrevio.Wunderlist.Tests
             return app.Workspace.Workspace.TaskLists.SingleOrDefault(l => l.Title == title && !l.IsDeleted);
         }
 
-        private static void Eventually(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-            {
-                Thread.Sleep(100);
-            }
-            Assert.True(condition());
-        }
 
         [Fact]
         public void SignupThenLoginOnAnotherDeviceBringsTheData()
@@ -216,7 +207,7 @@ namespace Galrevio.Wunderlist.Tests
 
             task.ChangeTitle("Paint the door");
 
-            Eventually(() => List(second, "Home").Tasks.Single().Title == "Paint the door"
+            Given.Eventually(() => List(second, "Home").Tasks.Single().Title == "Paint the door"
                 && tasksFingerprint != second.Settings.SyncSettings.Fingerprints.Tasks);
             Assert.Equal(2, second.Workspace.Workspace.TaskLists.Count(l => l.Title == "Home" || l.IsInbox));
         }
@@ -253,7 +244,7 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Equal(2, list.Members.Count);
 
             joe.Sharing.LeaveAync(List(joe, "Party")).Wait();
-            Eventually(() => List(joe, "Party") == null);
+            Given.Eventually(() => List(joe, "Party") == null);
             Sync(owner);
             Assert.False(list.IsShared);
 
@@ -282,7 +273,7 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Null(List(app, "Notes"));
             Assert.NotNull(List(app, "Unsent"));
 
-            Eventually(() => List(app, "Notes") != null && List(app, "Notes").Tasks.Any());
+            Given.Eventually(() => List(app, "Notes") != null && List(app, "Notes").Tasks.Any());
             Assert.Equal("Idea", List(app, "Notes").Tasks.Single().Title);
         }
 

@@ -175,13 +175,12 @@ namespace Galrevio.Wunderlist.Business
         }
 
         /// <summary>
-        /// A comment counts as new only when pending, without a creation time from the server, and
-        /// without a remote id.
+        /// A comment needs an upload when sending it failed or had to wait for its task (both
+        /// leave it SyncedButFailed) and it has no remote id.
         /// </summary>
         static bool NeedsUpload(Comment comment)
         {
-            return comment.State == CommentSyncState.Pending
-                && comment.CreatedAt == DateTime.MinValue
+            return comment.State == CommentSyncState.SyncedButFailed
                 && String.IsNullOrEmpty(comment.RemoteID);
         }
     }

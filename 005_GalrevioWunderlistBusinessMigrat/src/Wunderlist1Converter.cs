@@ -68,7 +68,7 @@ namespace Galrevio.Wunderlist.Business.Migration
     }
     private TaskList CreateList(DataRow listRow)
     {
-      return new TaskList {Title = CleanTitle((string) listRow["name"])};
+      return new TaskList().ChangeTitle(CleanTitle((string) listRow["name"]));
     }
     private IEnumerable<Task> CreateTasks(DataSet data, long listId)
     {
@@ -87,7 +87,7 @@ namespace Galrevio.Wunderlist.Business.Migration
     private Task CreateTask(DataRow taskRow)
     {
       Task task = _taskFactory.CreateLocalTask();
-      task.Title = CleanTitle((string) taskRow["name"]);
+      task.ChangeTitle(CleanTitle((string) taskRow["name"]));
       // A done_date wins over the plain done flag, so completion keeps its original time when one
       // exists.
       DateTime? doneDate = ConvertDate((long) taskRow["done_date"]);
@@ -104,8 +104,8 @@ namespace Galrevio.Wunderlist.Business.Migration
       {
         task.Star();
       }
-      task.DueDate = ConvertDate((long) taskRow["date"]);
-      task.Note = (string) taskRow["note"];
+      task.ChangeDueDate(ConvertDate((long) taskRow["date"]));
+      task.ChangeNote((string) taskRow["note"]);
       return task;
     }
     private static string CleanTitle(string title)

@@ -12,7 +12,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
     {
         public ApiErrorException(HttpResponseMessage response) : base(response.StatusCode)
         {
-            Body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
+            Body = response.Content.ReadAsStringAsync().Result;
         }
 
         public string Body { get; private set; }

@@ -20,7 +20,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         /// </summary>
         public static void EnsureValidResponse(this HttpResponseMessage response)
         {
-            if (response.Content == null || response.Content.Headers.ContentLength == 0 || response.Content.Headers.ContentType == null)
+            if (response.Content.Headers.ContentLength == 0 || response.Content.Headers.ContentType == null)
             {
                 return;
             }

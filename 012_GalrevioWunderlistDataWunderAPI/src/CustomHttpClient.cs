@@ -18,10 +18,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         {
             _client = new HttpClient { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
             Timeout = TimeSpan.FromSeconds(100);
-            if (systemInfo != null)
-            {
-                _client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", string.Format("{0} ({1} {2})", systemInfo.Platform, systemInfo.System, systemInfo.SystemVersion));
-            }
+            _client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", string.Format("{0} ({1} {2})", systemInfo.Platform, systemInfo.System, systemInfo.SystemVersion));
         }
 
         public string AuthToken { get; set; }

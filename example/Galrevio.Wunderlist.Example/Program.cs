@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Newtonsoft.Json.Linq;
-using Task = Galrevio.Wunderlist.Business.Entities.Task;
 
 namespace Galrevio.Wunderlist.Example
 {
@@ -42,7 +42,7 @@ namespace Galrevio.Wunderlist.Example
                 first.Signup.Signup("Example", email, "secret", false).Wait();
                 TaskList list = new TaskList().ChangeTitle("Groceries");
                 first.Workspace.Workspace.AddTaskList(list);
-                list.Tasks.Add(new Task().ChangeTitle("Milk"));
+                list.Tasks.Add(new TaskFactory().CreateLocalTask().ChangeTitle("Milk"));
                 first.Sync.PushChanges().Wait();
                 Console.WriteLine("Signed up as {0} and pushed list '{1}'.", email, list.Title);
             }

@@ -57,7 +57,6 @@ namespace Facebook
 
         public object this[string name]
         {
-            get { return _members[name]; }
             set { _members[name] = value; }
         }
 

@@ -8,7 +8,6 @@ namespace System.Security.Cryptography
     public enum DataProtectionScope
     {
         CurrentUser,
-        LocalMachine,
     }
 
     public static class ProtectedData

@@ -60,7 +60,6 @@ namespace Pusher
 
     public class Event<T> : Event
     {
-        public T Payload { get; set; }
     }
 
     public class EventEmitter
@@ -90,7 +89,7 @@ namespace Pusher
     }
 
     /// <summary>
-    /// The protocol events of one kind, with their payload read as T.
+    /// The protocol events of one kind, T naming the kind.
     /// </summary>
     public class EventSubscription<T>
     {
@@ -101,7 +100,7 @@ namespace Pusher
             var handler = EventEmitted;
             if (handler != null)
             {
-                handler(sender, new Event<T> { Name = e.Name, Channel = e.Channel, Data = e.Data, Payload = JsonConvert.DeserializeObject<T>(e.Data) });
+                handler(sender, new Event<T> { Name = e.Name, Channel = e.Channel, Data = e.Data });
             }
         }
     }
@@ -307,10 +306,5 @@ namespace Pusher.Events
     /// </summary>
     public class ConnectionEstablishedEventArgs
     {
-        [JsonProperty("socket_id")]
-        public string SocketId { get; set; }
-
-        [JsonProperty("activity_timeout")]
-        public int ActivityTimeout { get; set; }
     }
 }

@@ -20,14 +20,13 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
     /// </summary>
     internal sealed partial class WunderApi
     {
-        private static readonly Product[] DefaultProducts =
+        private static readonly Product[] Products =
         {
             new Product { ProductId = "pro.monthly", Name = "Pro (monthly)", Package = "monthly", Value = "4.99", Memberships = 1 },
             new Product { ProductId = "pro.yearly", Name = "Pro (yearly)", Package = "yearly", Value = "49.99", Memberships = 1 },
             new Product { ProductId = "business.monthly", Name = "Business (monthly, 5 members)", Package = "monthly", Value = "24.95", Memberships = 5 }
         };
 
-        private readonly List<Product> _products;
         private readonly Dictionary<string, Product> _checkouts = new Dictionary<string, Product>();
         private readonly Dictionary<string, JObject> _files = new Dictionary<string, JObject>();
         private readonly Dictionary<string, byte[]> _blobs = new Dictionary<string, byte[]>();
@@ -35,11 +34,6 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
         private readonly List<JObject> _comments = new List<JObject>();
         private readonly Dictionary<string, long> _readUpTo = new Dictionary<string, long>();
         private readonly List<JObject> _changes = new List<JObject>();
-
-        public WunderApi(IEnumerable<Product> products)
-        {
-            _products = (products ?? DefaultProducts).ToList();
-        }
 
         private bool TaskVisible(string taskId, JObject me)
         {
@@ -256,10 +250,10 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
         {
             var path = method + " " + string.Join("/", seg);
             if (path == "GET products/adyen")
-                return Ok(JArray.FromObject(_products));
+                return Ok(JArray.FromObject(Products));
             if (path == "POST adyen/generate_url")
             {
-                var product = _products.FirstOrDefault(x => x.ProductId == Str(p["product"]));
+                var product = Products.FirstOrDefault(x => x.ProductId == Str(p["product"]));
                 if (product == null)
                     return NotFound();
                 var uuid = Guid.NewGuid().ToString("N");

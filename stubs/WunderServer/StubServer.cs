@@ -44,16 +44,20 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
         public int RealtimeSubscribers(string channel) => _api.Subscribers(channel);
 
         /// <summary>
-        /// Binds 127.0.0.1:port and starts serving. products is the payment product list; null
-        /// gives two single-user Pro products and one team product.
+        /// The usage events received at /tracking/track so far, in order.
         /// </summary>
-        public static StubServer Start(int port, IEnumerable<Product> products = null)
+        public List<(string Uuid, string Event)> TrackedEvents => _api.Tracked();
+
+        /// <summary>
+        /// Binds 127.0.0.1:port and starts serving.
+        /// </summary>
+        public static StubServer Start(int port)
         {
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
             var app = builder.Build();
-            var api = new WunderApi(products);
+            var api = new WunderApi();
             app.UseWebSockets();
             app.Run(api.HandleAsync);
             app.StartAsync().GetAwaiter().GetResult();
@@ -119,6 +123,15 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
     internal sealed partial class WunderApi
     {
         private readonly object _gate = new object();
+        private readonly List<(string Uuid, string Event)> _tracked = new List<(string Uuid, string Event)>();
+
+        public List<(string Uuid, string Event)> Tracked()
+        {
+            lock (_gate)
+            {
+                return _tracked.ToList();
+            }
+        }
 
         public async Task HandleAsync(HttpContext context)
         {
@@ -175,10 +188,11 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
             }
 
             // Without a token: storage (above; signed addresses in real life), upload part
-            // signatures, payment and tracking (POST /tracking/track {uuid,event} is accepted and dropped).
+            // signatures, payment and tracking (POST /tracking/track {uuid,event} is kept in order).
             switch (head)
             {
                 case "tracking":
+                    _tracked.Add((Str(p["uuid"]), Str(p["event"])));
                     return new Reply(200);
                 case "api":
                     // NetworkStatus pings /api/ping to see whether the server answers.

@@ -47,7 +47,7 @@ namespace Galrevio.Wunderlist.Tests
 
         private static Task AddTask(TaskList list, string title, DateTime? due = null)
         {
-            var task = new Task().ChangeTitle(title);
+            var task = Given.NewTask(title);
             task.Position = list.Tasks.Count * 10;
             task.ChangeDueDate(due);
             list.Tasks.Add(task);
@@ -77,7 +77,7 @@ namespace Galrevio.Wunderlist.Tests
             var chat = AddTask(a, "Chat").UpdateComments(true, 1);
             AddTask(a, "Mine").AssignTo("u1");
             AddTask(b, "Report").ChangeNote("quarterly numbers");
-            AddTask(b, "Gone").Delete();
+            AddTask(b, "Gone").ChangeNote("quarterly figures").Delete();
 
             Assert.Equal(new[] { "Call", "Overdue" }, Titles(filters.GetTasks(new TodayFilter(positioner, _workspaceProvider, date))));
             var week = new WeekFilter(positioner, date);
@@ -119,9 +119,9 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Equal("B", _workspace.TaskLists.OrderBy(l => l.Position).First().Title);
 
             var sorted = new ObservableSortedList<Task>();
-            var t1 = new Task().ChangeTitle("1");
-            var t2 = new Task().ChangeTitle("2");
-            var t3 = new Task().ChangeTitle("3");
+            var t1 = Given.NewTask("1");
+            var t2 = Given.NewTask("2");
+            var t3 = Given.NewTask("3");
             sorted.Insert(new List<Task> { t1, t2 }, null);
             sorted.Insert(t3, t2);
             Assert.Equal(new[] { "1", "3", "2" }, Titles(sorted));
@@ -200,7 +200,7 @@ namespace Galrevio.Wunderlist.Tests
 
             var list = AddList("A", 10);
             var task = AddTask(list, "T");
-            task.Subtasks.Add(new Task().ChangeTitle("S"));
+            task.Subtasks.Add(Given.NewTask("S"));
             _workspace.InsertFile(0, new FileAttachment(FileAttachmentState.Pending));
 
             Assert.Equal(3, view.CountUnsyncedItems());

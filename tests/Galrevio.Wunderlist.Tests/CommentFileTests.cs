@@ -57,7 +57,7 @@ namespace Galrevio.Wunderlist.Tests
             Given.Eventually(() => app.Network.IsAvailable, 5);
             var list = new TaskList().ChangeTitle("Team");
             app.Workspace.Workspace.AddTaskList(list);
-            var task = new Task().ChangeTitle(title);
+            var task = Given.NewTask(title);
             list.Tasks.Add(task);
             app.Sync.PushChanges().Wait();
             return task;
@@ -71,7 +71,7 @@ namespace Galrevio.Wunderlist.Tests
         {
             var ann = SignedUp("ann");
             plan = Pushed(ann, "Plan");
-            var http = new CustomHttpClient(null);
+            var http = new CustomHttpClient(new Given.Answers());
             _disposables.Add(http);
             _bob = new Client(http, null) { Server = _server.Environment.WunderServer };
             _bob.Signup(new Account { Email = "bob@example.com", Password = "secret", Name = "bob" });
@@ -84,19 +84,34 @@ namespace Galrevio.Wunderlist.Tests
         }
 
 
+        private static Comment Written(App app, Task task, string text)
+        {
+            var comment = new Comment { TaskId = task.LocalID, Text = text };
+            app.Workspace.Workspace.Comments.Add(comment);
+            Events.Current.Publish(new CommentCreated(comment));
+            return comment;
+        }
+
         [Fact]
-        public async System.Threading.Tasks.Task ACommentWrittenOnATaskReachesTheServer()
+        public async System.Threading.Tasks.Task ACommentReachesTheServerAtOnceOrOnceItsTaskIsSynced()
         {
             var ann = SignedUp("ann");
             var plan = Pushed(ann, "Plan");
+            var call = Given.NewTask("Call");
+            plan.TaskList.Tasks.Add(call);
 
-            var comment = new Comment { TaskId = plan.LocalID, Text = "Tomorrow?" };
-            ann.Workspace.Workspace.Comments.Add(comment);
-            Events.Current.Publish(new CommentCreated(comment));
+            var comment = Written(ann, plan, "Tomorrow?");
+            var waiting = Written(ann, call, "Who?");
 
             Given.Eventually(() => comment.State == CommentSyncState.Synced, 5);
             var stored = (await ann.Clients.ChatterClient.GetCommentsAsync(plan.RemoteID)).Single();
             Assert.Equal(new[] { comment.RemoteID, "Tomorrow?", comment.LocalID }, new[] { stored.Id, stored.Text, stored.LocalId });
+            Assert.Equal(CommentSyncState.SyncedButFailed, waiting.State);
+
+            await ann.Sync.PushChanges();
+            await ann.Sync.Issue(new FetchUpdates());
+            Given.Eventually(() => waiting.State == CommentSyncState.Synced, 5);
+            Assert.Equal(waiting.RemoteID, (await ann.Clients.ChatterClient.GetCommentsAsync(call.RemoteID)).Single().Id);
         }
 
         [Fact]
@@ -138,9 +153,11 @@ namespace Galrevio.Wunderlist.Tests
         [Fact]
         public async System.Threading.Tasks.Task AFileUploadsDownloadsOnASecondDeviceAndDeletes()
         {
-            var bytes = Encoding.UTF8.GetBytes("Milk, eggs, bread");
+            // Over 10 MB, so the upload goes in parts.
+            var bytes = new byte[10 * 1024 * 1024 + 1];
+            new Random(1).NextBytes(bytes);
             var first = SignedUp("ann");
-            var uploaded = await first.Files.CreateAndUploadFileAttachment(Pushed(first, "Shop"), "list.txt", "text/plain", bytes.Length, new MemoryStream(bytes));
+            var uploaded = await first.Files.CreateAndUploadFileAttachment(Pushed(first, "Shop"), "photo.jpg", "image/jpeg", bytes.Length, new MemoryStream(bytes));
             Assert.Equal(FileAttachmentState.Downloaded, uploaded.State);
             _disposables.Remove(first);
             first.Dispose();
@@ -186,7 +203,7 @@ namespace Galrevio.Wunderlist.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task TheDownloadOfAFileGoneFromTheServerFails()
+        public async System.Threading.Tasks.Task TheDownloadAndTheUploadOfAFileGoneFromTheServerFail()
         {
             var ann = SignedUp("ann");
             var plan = Pushed(ann, "Plan");
@@ -194,26 +211,16 @@ namespace Galrevio.Wunderlist.Tests
             await ann.Clients.FileClient.UploadAttachmentAsync(created, new MemoryStream(new byte[3]), null, CancellationToken.None);
             await ann.FileSync.FetchFilesForTask(plan.RemoteID);
             var file = ann.Workspace.Workspace.FileByRemoteID(created.Id);
+            var uploaded = await ann.Files.CreateAndUploadFileAttachment(plan, "a.txt", "text/plain", 3, new MemoryStream(new byte[] { 1, 2, 3 }));
             await ann.Clients.FileClient.RemoveAttachmentAsync(created.Id);
+            await ann.Clients.FileClient.RemoveAttachmentAsync(uploaded.RemoteID);
 
             // An expired read address makes the download ask the server for the file first.
             file.ReadAddressExpiresAt = DateTime.MinValue;
             await Assert.ThrowsAsync<FileDownloadException>(() => ann.Files.DownloadAttachmentAsync(file, CancellationToken.None));
             Assert.Equal(FileAttachmentState.WaitingForDownload, file.State);
-        }
-
-        [Fact]
-        public async System.Threading.Tasks.Task TheUploadOfAFileGoneFromTheServerCreatesItAgain()
-        {
-            var ann = SignedUp("ann");
-            var file = await ann.Files.CreateAndUploadFileAttachment(Pushed(ann, "Plan"), "a.txt", "text/plain", 3, new MemoryStream(new byte[] { 1, 2, 3 }));
-            string gone = file.RemoteID;
-            await ann.Clients.FileClient.RemoveAttachmentAsync(gone);
-
-            await ann.Files.UploadAttachmentAsync(file);
-
-            Assert.NotEqual(gone, file.RemoteID);
-            Assert.Equal(2, (await ann.Clients.FileClient.GetAttachmentAsync(file.RemoteID)).State);
+            await Assert.ThrowsAsync<FileNotFoundException>(() => ann.Files.UploadAttachmentAsync(uploaded));
+            Assert.Equal(FileAttachmentState.WaitingForUpload, uploaded.State);
         }
     }
 }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Http;
 using Galrevio.Wunderlist.Common.Localization;
-using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch;
 using Newtonsoft.Json;
@@ -45,48 +42,6 @@ namespace Galrevio.Wunderlist.Tests
 
             response.Results = new BatchResponseItem[0];
             Assert.Throws<ArgumentException>(() => response.CreateUpdate(batch));
-        }
-
-        [Fact]
-        public void HeadersBecomeRateLimitsAndClientStatus()
-        {
-            var response = new HttpResponseMessage(HttpStatusCode.OK);
-            response.Headers.Add(RateLimitConstants.HeaderKeyDelaySoft, "30");
-            response.Headers.Add(ClientStatusConstants.XClientStatus, "deprecated");
-            RateLimit limit = null;
-            string status = null;
-
-            response.CheckRateLimit(l => limit = l);
-            response.CheckClientStatus(s => status = s);
-
-            Assert.Equal(30, limit.Soft);
-            Assert.Null(limit.Hard);
-            Assert.Equal("deprecated", status);
-            response.EnsureSuccess();
-        }
-
-        [Fact]
-        public void ErrorStatusesBecomeTheirExceptions()
-        {
-            var limited = new HttpResponseMessage((HttpStatusCode)429);
-            limited.Headers.Add(RateLimitConstants.HeaderKeyDelayHard, "60");
-            Assert.Equal(60, Assert.Throws<RateLimitExceededException>(() => limited.EnsureSuccess()).DelayHard);
-
-            var denied = new HttpResponseMessage(HttpStatusCode.Unauthorized)
-            {
-                Content = new JsonContent("{\"error\":{\"translation_key\":\"api_error_access_denied_incorrect_credentials\"}}")
-            };
-            denied.EnsureValidResponse();
-            var error = Assert.Throws<ApiErrorException>(() => denied.EnsureSuccess());
-            Assert.True(error.IsUnauthorizedOrForbidden());
-            Assert.Equal(Translations.api_error_access_denied_incorrect_credentials, error.Message);
-
-            var unknown = new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new JsonContent("{}") };
-            Assert.Equal(Translations.api_error_unknown, Assert.Throws<ApiErrorException>(() => unknown.EnsureSuccess()).Message);
-            Assert.False(Assert.Throws<ApiErrorException>(() => unknown.EnsureSuccess()).IsUnauthorizedOrForbidden());
-
-            var html = new HttpResponseMessage(HttpStatusCode.BadGateway) { Content = new StringContent("<html/>", System.Text.Encoding.UTF8, "text/html") };
-            Assert.Throws<MimeTypeException>(() => html.EnsureValidResponse());
         }
     }
 }

@@ -3,12 +3,14 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Example;
 using Galrevio.Wunderlist.Stubs.WunderServer;
 using Xunit;
+using Task = Galrevio.Wunderlist.Business.Entities.Task;
 
 namespace Galrevio.Wunderlist.Tests
 {
@@ -19,7 +21,7 @@ namespace Galrevio.Wunderlist.Tests
     internal static class Given
     {
         /// <summary>
-        /// What a UI would answer; each migration question answers as set.
+        /// What a UI would answer: the old version's data is imported as set, offline data never.
         /// </summary>
         public class Answers : ISystemInfo, IAskForMigration
         {
@@ -27,15 +29,19 @@ namespace Galrevio.Wunderlist.Tests
             public string System { get { return "Linux"; } }
             public string SystemVersion { get { return "1"; } }
             public bool MigrateWunderlist1 { get; set; }
-            public bool MigrateOfflineData { get; set; }
             public bool MigrateFromWunderlist1() { return MigrateWunderlist1; }
-            public bool MigrateOfflineDataLogin() { return MigrateOfflineData; }
-            public bool MigrateOfflineDataSignup() { return MigrateOfflineData; }
+            public bool MigrateOfflineDataLogin() { return false; }
+            public bool MigrateOfflineDataSignup() { return false; }
         }
 
         public static string NewFolder()
         {
             return Path.Combine(Path.GetTempPath(), "wl-" + Guid.NewGuid().ToString("N"));
+        }
+
+        public static Task NewTask(string title)
+        {
+            return new TaskFactory().CreateLocalTask().ChangeTitle(title);
         }
 
         public static DataContext NewContext(string folder = null, IStoreSerializer serializer = null)
@@ -69,10 +75,10 @@ namespace Galrevio.Wunderlist.Tests
             return StubServer.Start(FreePort());
         }
 
-        public static App App(StubServer server, DataContext data = null, Answers answers = null)
+        public static App App(StubServer server, Answers answers = null, WunderEnvironment environment = null)
         {
             answers = answers ?? new Answers();
-            return new App(server.Environment, new Uri(server.BaseUrl.Replace("http", "ws") + "/realtime/"), data ?? NewContext(), answers, answers);
+            return new App(environment ?? server.Environment, new Uri(server.BaseUrl.Replace("http", "ws") + "/realtime/"), NewContext(), answers, answers);
         }
     }
 }

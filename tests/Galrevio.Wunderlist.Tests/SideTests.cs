@@ -19,6 +19,7 @@ using Galrevio.Wunderlist.Example;
 using Galrevio.Wunderlist.Stubs.WunderServer;
 using Wunder.OfficeWrapper;
 using Xunit;
+using Account = Galrevio.Wunderlist.Data.WunderAPI.Dto.Account;
 using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Tests
@@ -106,7 +107,7 @@ namespace Galrevio.Wunderlist.Tests
             var outcomes = new BlockingCollection<FacebookConnectResponse>();
             var facebook = Facebook(_app, outcomes, ann);
             facebook.ProcessFacebookUrl(Callback("access_token=token-Ann"));
-            Next<FacebookLoginSuccess>(outcomes);
+            Assert.Equal("Ann", Next<FacebookLoginWithoutWunderlistUser>(outcomes).Username);
 
             facebook.FetchFriends();
             var friends = _app.Workspace.Workspace.Friends;
@@ -117,18 +118,27 @@ namespace Galrevio.Wunderlist.Tests
         }
 
         [Fact]
-        public void DisconnectingFacebookRemovesTheLink()
+        public void DisconnectingFacebookRemovesTheLinkOnEveryDevice()
         {
             var outcomes = new BlockingCollection<FacebookConnectResponse>();
+            _app.Signup.Signup("Ann", "ann@example.com", "secret", false).Wait();
             var facebook = Facebook(_app, outcomes, Person("Ann"));
             facebook.ProcessFacebookUrl(Callback("access_token=token-Ann"));
             Next<FacebookLoginSuccess>(outcomes);
-            _app.Sync.Issue(new EmptyRequest()).Wait();
 
-            facebook.Disconnect();
-            Next<FacebookDisconnectSuccess>(outcomes);
-            Assert.False(_app.Settings.User.FacebookConnected);
-            Assert.DoesNotContain(_app.Clients.WunderClient.GetAllServices(), s => s.ProviderType == "facebook");
+            using (var other = Given.App(_server))
+            {
+                other.Login.Login("ann@example.com", "secret").Wait();
+                other.Sync.Issue(new FetchUpdates()).Wait();
+                Assert.True(other.Settings.User.FacebookConnected);
+
+                facebook.Disconnect();
+                Next<FacebookDisconnectSuccess>(outcomes);
+                Assert.False(_app.Settings.User.FacebookConnected);
+                Assert.DoesNotContain(_app.Clients.WunderClient.GetAllServices(), s => s.ProviderType == "facebook");
+                other.Sync.Issue(new FetchUpdates()).Wait();
+                Assert.False(other.Settings.User.FacebookConnected);
+            }
         }
 
         [Fact]
@@ -150,9 +160,16 @@ namespace Galrevio.Wunderlist.Tests
         }
 
         [Fact]
-        public async Task CancellingTheSubscriptionIsAccepted()
+        public void UsageEventsReachTheTrackingServerInOrder()
         {
-            await _app.Payment.CancelSubscriptionAsync();
+            var tracking = new TrackingClient(_server.Environment, new Given.Answers());
+
+            tracking.TrackAsync("device-1", "app_started");
+            Given.Eventually(() => _server.TrackedEvents.Count == 1);
+            tracking.TrackAsync("device-1", "list_created");
+            Given.Eventually(() => _server.TrackedEvents.Count == 2);
+
+            Assert.Equal(new[] { ("device-1", "app_started"), ("device-1", "list_created") }, _server.TrackedEvents);
         }
 
         [Fact]
@@ -249,40 +266,64 @@ namespace Galrevio.Wunderlist.Tests
                 new SQLiteCommand(@"
                     CREATE TABLE lists (id INTEGER, name TEXT, inbox INTEGER, position INTEGER, deleted INTEGER);
                     CREATE TABLE tasks (id INTEGER, list_id INTEGER, name TEXT, done INTEGER, done_date INTEGER, important INTEGER,
-                        date INTEGER, note TEXT, position INTEGER, deleted INTEGER);
-                    INSERT INTO lists VALUES (1, 'inbox', 1, 0, 0), (2, 'Bob%27s %3Cparty%3E', 0, 2, 0), (3, 'Work', 0, 1, 0), (4, 'Gone', 0, 3, 1);
-                    INSERT INTO tasks VALUES (1, 1, 'Call', 0, 0, 1, 1893456000, 'Ask about %27it%27', 0, 0),
-                        (2, 2, 'Cake', 1, 1577880000, 0, 0, '', 1, 0), (3, 2, 'Balloons', 1, 0, 0, 0, '', 0, 0),
-                        (4, 3, 'Report', 0, 0, 0, 0, '', 0, 0), (5, 3, 'Old', 0, 0, 0, 0, '', 1, 1);", db).ExecuteNonQuery();
+                        date INTEGER, note TEXT, position INTEGER, deleted INTEGER);", db).ExecuteNonQuery();
+                Insert(db, "lists", new object[] { 1, "inbox", 1, 0, 0 }, new object[] { 2, "Bob%27s %3Cparty%3E", 0, 2, 0 },
+                    new object[] { 3, "Work", 0, 1, 0 }, new object[] { 4, "Gone", 0, 3, 1 });
+                Insert(db, "tasks", new object[] { 1, 1, "Call", 0, 0, 1, 1893456000, "Ask about %27it%27", 0, 0 },
+                    new object[] { 2, 2, "Cake", 1, 1577880000, 0, 0, "", 1, 0 }, new object[] { 3, 2, "Balloons", 1, 0, 0, 0, "", 0, 0 },
+                    new object[] { 4, 3, "Report", 0, 0, 0, 0, "", 0, 0 }, new object[] { 5, 3, "Old", 0, 0, 0, 0, "", 1, 1 });
+            }
+        }
+
+        private static void Insert(SQLiteConnection db, string table, params object[][] rows)
+        {
+            foreach (var row in rows)
+            {
+                var insert = new SQLiteCommand("INSERT INTO " + table + " VALUES (" + string.Join(", ", row.Select((value, i) => "@p" + i)) + ")", db);
+                for (int i = 0; i < row.Length; i++)
+                {
+                    insert.Parameters.AddWithValue("@p" + i, row[i]);
+                }
+                insert.ExecuteNonQuery();
             }
         }
 
         [Fact]
-        public void TheOldVersionsDataIsImportedAfterItsUserLoggedOut()
+        public void TheOldVersionsDataIsImportedAtLoginAfterItsUserLoggedOut()
         {
             OldVersionData("logged_in: false");
-            var workspace = new WorkspaceProvider(Given.NewContext());
-            var migration = new Wunderlist1Migration(new Wunderlist1Converter(workspace, new TaskFactory()));
+            using (var server = Given.Server())
+            using (var app = Given.App(server, new Given.Answers { MigrateWunderlist1 = true }))
+            {
+                app.Clients.WunderClient.Signup(new Account { Email = "ann@example.com", Password = "secret", Name = "Ann" });
+                app.Login.Login("ann@example.com", "secret").Wait();
+                app.Sync.PushChanges().Wait();
+                app.Sync.Issue(new FetchUpdates()).Wait();
 
-            Assert.True(migration.HasOfflineData());
-            migration.MigrateData();
-            var lists = workspace.Workspace.TaskLists.Where(l => l != workspace.Workspace.GetInbox()).OrderBy(l => l.Position).ToList();
-            Assert.Equal(new[] { "Work", "Bob's <party>" }, lists.Select(l => l.Title));
-            Assert.Equal(new[] { 10.0, 20.0 }, lists.Select(l => l.Position));
-            Assert.Equal(new[] { "Report" }, lists[0].Tasks.Select(t => t.Title));
+                var workspace = app.Workspace.Workspace;
+                var lists = workspace.TaskLists.Where(l => l != workspace.GetInbox()).OrderBy(l => l.Position).ToList();
+                Assert.Equal(new[] { "Work", "Bob's <party>" }, lists.Select(l => l.Title));
+                Assert.Equal(new[] { 10.0, 20.0 }, lists.Select(l => l.Position));
+                Assert.Equal(new[] { "Report" }, lists[0].Tasks.Select(t => t.Title));
 
-            var call = workspace.Workspace.GetInbox().Tasks.Single();
-            Assert.Equal("Call", call.Title);
-            Assert.Equal("Ask about %27it%27", call.Note);
-            Assert.True(call.Starred);
-            Assert.False(call.IsCompleted);
-            Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1893456000).LocalDateTime.Date, call.DueDate);
+                var call = workspace.GetInbox().Tasks.Single();
+                Assert.Equal("Call", call.Title);
+                Assert.Equal("Ask about %27it%27", call.Note);
+                Assert.True(call.Starred);
+                Assert.False(call.IsCompleted);
+                Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1893456000).LocalDateTime.Date, call.DueDate);
 
-            var party = lists[1].Tasks.OrderBy(t => t.Position).ToList();
-            Assert.Equal(new[] { "Balloons", "Cake" }, party.Select(t => t.Title));
-            Assert.True(party[0].IsCompleted);
-            Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1577880000).LocalDateTime, party[1].CompletedAt);
-            Assert.Null(party[1].DueDate);
+                var party = lists[1].Tasks.OrderBy(t => t.Position).ToList();
+                Assert.Equal(new[] { "Balloons", "Cake" }, party.Select(t => t.Title));
+                Assert.True(party[0].IsCompleted);
+                Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1577880000).LocalDateTime, party[1].CompletedAt);
+                Assert.Null(party[1].DueDate);
+
+                var client = app.Clients.WunderClient;
+                Assert.Equal(new[] { "Bob's <party>", "Work" }, client.GetLists().Select(l => l.Title).OrderBy(t => t));
+                var stored = client.GetTasks(workspace.GetInbox().RemoteID).Single();
+                Assert.Equal(new object[] { "Call", "Ask about %27it%27", call.DueDate }, new object[] { stored.Title, stored.Note, stored.DueDate });
+            }
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Data.LocalStorage;
 using Xunit;
@@ -28,16 +30,20 @@ namespace Galrevio.Wunderlist.Tests
             store.User.AuthToken = "secret-token-123";
             var list = new TaskList().ChangeTitle("Work");
             store.Workspace.AddTaskList(list);
-            var task = new Task().ChangeTitle("Report");
+            var task = Given.NewTask("Report");
             list.Tasks.Add(task);
-            task.Subtasks.Add(new Task().ChangeTitle("Draft"));
+            task.Subtasks.Add(Given.NewTask("Draft"));
             task.SetCurrentReminder(new DateTime(2030, 1, 2, 9, 0, 0));
-            store.Workspace.GetInbox().Tasks.Add(new Task().ChangeTitle("Call"));
+            store.Workspace.GetInbox().Tasks.Add(Given.NewTask("Call"));
             store.Workspace.InsertFile(0, new FileAttachment(FileAttachmentState.WaitingForUpload) { TaskId = task.LocalID });
             context.SaveAsync().Wait();
 
-            string onDisk = File.ReadAllText(Path.Combine(folder, "Wunderlist.dat"));
-            Assert.DoesNotContain("secret-token-123", onDisk);
+            using (Stream file = File.OpenRead(Path.Combine(folder, "Wunderlist.dat")))
+            {
+                string onDisk = new StreamReader(compressed ? new GZipStream(file, CompressionMode.Decompress) : file).ReadToEnd();
+                Assert.Contains("Ann", onDisk);
+                Assert.DoesNotContain("secret-token-123", onDisk);
+            }
 
             IStore loaded = Given.NewContext(folder, serializer).Store;
             Assert.Equal("Ann", loaded.User.Name);
@@ -58,7 +64,7 @@ namespace Galrevio.Wunderlist.Tests
             Directory.CreateDirectory(folder);
             var old = new Store();
             var oldInbox = new TaskList { IsInbox = true };
-            oldInbox.Tasks.Add(new Task().ChangeTitle("Old"));
+            oldInbox.Tasks.Add(Given.NewTask("Old"));
             old.Workspace.TaskListsAsArray = new[] { oldInbox, new TaskList().ChangeTitle("Work") };
             EntityUtils<Store>.Save(old, Path.Combine(folder, "Wunderlist.dat"), Format.XML_DOCUMENT);
 
@@ -68,7 +74,7 @@ namespace Galrevio.Wunderlist.Tests
             Assert.IsType<Inbox>(inbox);
             Assert.Equal(2, workspace.TaskLists.Count);
             Assert.Same(inbox, inbox.Tasks.Single().TaskList);
-            var added = new Task().ChangeTitle("New");
+            var added = Given.NewTask("New");
             inbox.Tasks.Add(added);
             Assert.Same(inbox, added.TaskList);
             Assert.Equal(2, inbox.Tasks.Count);
@@ -104,7 +110,7 @@ namespace Galrevio.Wunderlist.Tests
         public void JournalKeepsLocalChangesUntilTheyAreCommitted()
         {
             JournalingObject.JournalingActive = true;
-            var task = new Task(false);
+            var task = new TaskFactory().CreateRemoteTask();
             Assert.False(task.NeedsSync());
 
             task.ChangeTitle("Local");
@@ -125,7 +131,7 @@ namespace Galrevio.Wunderlist.Tests
             task.ApplyValues(new Dictionary<string, object> { { "id", "t1" }, { "title", "Server" } });
             Assert.Equal("Server", task.Title);
 
-            var deleted = new Task();
+            var deleted = new TaskFactory().CreateLocalTask();
             deleted.Delete();
             Assert.False(deleted.NeedsSync());
         }

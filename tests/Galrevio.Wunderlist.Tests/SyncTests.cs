@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
+using System.Threading;
 using Galrevio.Wunderlist.Business;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Common.Localization;
+using Galrevio.Wunderlist.Data.WunderAPI;
 using Galrevio.Wunderlist.Example;
 using Galrevio.Wunderlist.Stubs.WunderServer;
 using Xunit;
@@ -29,9 +32,9 @@ namespace Galrevio.Wunderlist.Tests
             _server.Dispose();
         }
 
-        private App NewApp(Given.Answers answers = null)
+        private App NewApp(WunderEnvironment environment = null)
         {
-            var app = Given.App(_server, answers: answers);
+            var app = Given.App(_server, environment: environment);
             _apps.Add(app);
             return app;
         }
@@ -61,7 +64,7 @@ namespace Galrevio.Wunderlist.Tests
             var first = SignedUp("ann");
             var list = new TaskList().ChangeTitle("Groceries");
             first.Workspace.Workspace.AddTaskList(list);
-            list.Tasks.Add(new Task().ChangeTitle("Milk"));
+            list.Tasks.Add(Given.NewTask("Milk"));
             first.Sync.PushChanges().Wait();
 
             var second = NewApp();
@@ -140,7 +143,7 @@ namespace Galrevio.Wunderlist.Tests
 
         private static Task AddTask(TaskList list, string title)
         {
-            var task = new Task().ChangeTitle(title);
+            var task = Given.NewTask(title);
             lock (list.Tasks.SyncRoot)
             {
                 list.Tasks.Add(task);
@@ -148,9 +151,9 @@ namespace Galrevio.Wunderlist.Tests
             return task;
         }
 
-        private App LoggedIn(string name, Func<App> newApp = null)
+        private App LoggedIn(string name, WunderEnvironment environment = null)
         {
-            var app = (newApp ?? (() => NewApp()))();
+            var app = NewApp(environment);
             app.Login.Login(name + "@example.com", "secret").Wait();
             app.Sync.Issue(new FetchUpdates()).Wait();
             return app;
@@ -163,7 +166,7 @@ namespace Galrevio.Wunderlist.Tests
             var list = new TaskList().ChangeTitle("Trip");
             first.Workspace.Workspace.AddTaskList(list);
             var pack = AddTask(list, "Pack");
-            pack.Subtasks.Add(new Task().ChangeTitle("Socks"));
+            pack.Subtasks.Add(Given.NewTask("Socks"));
             pack.SetCurrentReminder(new DateTime(2031, 1, 1, 8, 0, 0));
             var book = AddTask(list, "Book");
             AddTask(list, "Drop");
@@ -196,12 +199,7 @@ namespace Galrevio.Wunderlist.Tests
             first.Sync.PushChanges().Wait();
             var environment = _server.Environment;
             environment.PollingInterval = 1;
-            var second = LoggedIn("fay", () =>
-            {
-                var app = new App(environment, new Uri(_server.BaseUrl.Replace("http", "ws") + "/realtime/"), Given.NewContext(), new Given.Answers(), new Given.Answers());
-                _apps.Add(app);
-                return app;
-            });
+            var second = LoggedIn("fay", environment);
             string tasksFingerprint = second.Settings.SyncSettings.Fingerprints.Tasks;
             Assert.NotNull(tasksFingerprint);
 
@@ -231,6 +229,7 @@ namespace Galrevio.Wunderlist.Tests
 
             owner.Sharing.InviteAsync(list, new Provider("joe@example.com", Provider.ProviderType.Email), "").Wait();
             owner.Sharing.InviteAsync(list, new Provider("kim@example.com", Provider.ProviderType.Email), "").Wait();
+            Assert.Equal(Translations.api_error_not_found_no_such_user, Refusal(owner.Sharing.InviteAsync(list, new Provider("", Provider.ProviderType.Email), "")));
             Sync(joe);
             Sync(kim);
             Assert.Null(List(joe, "Party"));
@@ -268,6 +267,8 @@ namespace Galrevio.Wunderlist.Tests
             var local = new TaskList().ChangeTitle("Unsent");
             Sync(app);
             app.Workspace.Workspace.AddTaskList(local);
+            // A list view that takes its time over each change, as a UI's does.
+            ((INotifyCollectionChanged)app.Workspace.Workspace.TaskLists).CollectionChanged += (sender, e) => Thread.Sleep(50);
 
             app.Resync.Run();
             Assert.Null(List(app, "Notes"));
@@ -288,12 +289,9 @@ namespace Galrevio.Wunderlist.Tests
             inbox.Tasks.Single().ApplyValues(new Dictionary<string, object> { { "id", inbox.Tasks.Single().RemoteID }, { "title", "Stale" } });
             app.Data.Store.DataVersion = "2.0.0";
 
-            var migration = new DataMigration(app.Data, new CurrentVersion(new Version(2, 1, 0)));
-            app.Sync.Issue(migration.CreateMigrationRequest()).Wait();
-            Assert.Equal("Old", inbox.Tasks.Single().Title);
-            Assert.Equal("2.1.0", app.Data.Store.DataVersion);
+            app.Sync.Synchronize();
 
-            Assert.IsType<EmptyRequest>(migration.CreateMigrationRequest());
+            Given.Eventually(() => inbox.Tasks.Single().Title == "Old" && app.Data.Store.DataVersion == "2.1.0.0");
         }
 
         [Fact]

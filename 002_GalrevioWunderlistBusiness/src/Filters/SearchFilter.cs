@@ -38,8 +38,8 @@ namespace Galrevio.Wunderlist.Business.Filters
 
         public override bool Match(Task task)
         {
-            // A null or empty search matches nothing.
-            if (string.IsNullOrEmpty(SearchText))
+            // A null or empty search matches nothing, nor does a task the base filter rejects.
+            if (string.IsNullOrEmpty(SearchText) || !base.Match(task))
             {
                 return false;
             }
@@ -51,7 +51,7 @@ namespace Galrevio.Wunderlist.Business.Filters
             // A task matches when every token appears, ignoring case, in any one field: title,
             // note, a subtask title, the assignee's name, or a file name. All tokens have to
             // appear in that same field.
-            if (!base.Match(task) || (task.Title == null || !task.Title.ContainsAll(tokens, StringComparison.CurrentCultureIgnoreCase)))
+            if (task.Title == null || !task.Title.ContainsAll(tokens, StringComparison.CurrentCultureIgnoreCase))
             {
                 if (task.Note == null || !task.Note.ContainsAll(tokens, StringComparison.CurrentCultureIgnoreCase))
                 {

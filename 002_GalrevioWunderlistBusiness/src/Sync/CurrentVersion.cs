@@ -3,19 +3,13 @@ using System;
 namespace Galrevio.Wunderlist.Business.Sync
 {
     /// <summary>
-    /// The version of the running program, by default the version this assembly carries.
+    /// The version of the running program: the version this assembly carries.
     /// </summary>
     public class CurrentVersion
     {
-        public CurrentVersion() : this(typeof(CurrentVersion).Assembly.GetName().Version)
+        public Version Version
         {
+            get { return typeof(CurrentVersion).Assembly.GetName().Version; }
         }
-
-        public CurrentVersion(Version version)
-        {
-            Version = version;
-        }
-
-        public Version Version { get; private set; }
     }
 }

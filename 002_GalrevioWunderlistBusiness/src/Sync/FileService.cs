@@ -214,19 +214,22 @@ namespace Galrevio.Wunderlist.Business.Sync
             };
 
             // Get a file response
-            FileResponse attribs = null;
-            // An attachment that already has a remote ID reuses its existing server record, so a
-            // retry does not create a duplicate; one without a remote ID, or whose record is gone
-            // from the server (404 gives null), is created on the server first.
-            if (!String.IsNullOrEmpty(attachment.RemoteID))
-            {
-                attribs = await _client.GetAttachmentAsync(attachment.RemoteID);
-            }
-            if (attribs == null)
+            FileResponse attribs;
+            // An attachment without a remote ID is created on the server first; one that already
+            // has a remote ID reuses its existing server record, so a retry does not create a
+            // duplicate.
+            if (String.IsNullOrEmpty(attachment.RemoteID))
             {
                 var task = _workspace.TaskByRemoteID(attachment.TaskId, attachment.TaskId);
                 attribs = await _client.CreateAttachmentAsync(task.RemoteID, attachment.LocalID, attachment.Name, source.Length, mimeType, cancellation);
             }
+            else
+            {
+                attribs = await _client.GetAttachmentAsync(attachment.RemoteID);
+            }
+            // A record gone from the server (404 gives null) fails the upload like a missing file.
+            if (attribs == null)
+                throw new FileNotFoundException("The file is gone from the server.", attachment.Name);
 
             // copy response info to entity
             _responseHandler.UpdateEntity(attachment, attribs);

@@ -36,14 +36,14 @@ namespace Galrevio.Wunderlist.Business.Sync
             // removed underneath it.
             if (!_network.IsAvailable || _syncProgress.InProgress) return;
 
-            // Triggers are switched off and the network marked unavailable before removal, so no
-            // sync starts during the reset; setting IsAvailable false notifies observers and the
-            // next read schedules a fresh ping. The triggers go back on once the reset is done.
+            // Triggers are switched off before removal, so no sync starts during the reset. The
+            // network is marked unavailable once the reset is done: that notifies observers and
+            // the next read schedules a fresh ping, whose answer starts a sync fetching everything.
             _syncTriggers.Active = false;
-            _network.IsAvailable = false;
 
             _workspace.RemoveSyncedEntities();
             _syncSettings.Reset();
+            _network.IsAvailable = false;
             _syncTriggers.Active = true;
         }
     }

@@ -25,7 +25,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             _scheduler = scheduler;
 
             _realtime.Message += (sender, e) => Publish(new Changeset(e.Data));
-            _realtime.Connected += (sender, e) => CatchUp();
+            _realtime.Connected += (sender, e) => CatchUp().ContinueWith(t => Log.Error(t.Exception), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         protected abstract bool IsRelevantChangeset(Changeset changeset);
@@ -43,7 +43,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             _realtime.Reconnect().ContinueWith(t => Log.Error(t.Exception), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
-        private async void CatchUp()
+        private async System.Threading.Tasks.Task CatchUp()
         {
             // Without a last changeset nothing was seen yet, so there is nothing to catch up on;
             // without observers (the syncs are disposed) nobody would get what it fetched.
@@ -51,16 +51,9 @@ namespace Galrevio.Wunderlist.Business.Sync
             {
                 return;
             }
-            try
+            foreach (var response in await _catchUp.GetChangesetsAsync(_catchUp.LastChangeset))
             {
-                foreach (var response in await _catchUp.GetChangesetsAsync(_catchUp.LastChangeset))
-                {
-                    Publish(new Changeset(response));
-                }
-            }
-            catch (WunderApiException ex)
-            {
-                Log.Error(ex);
+                Publish(new Changeset(response));
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Common;
@@ -21,17 +22,15 @@ namespace Galrevio.Wunderlist.Business.Sync
         }
 
         /// <summary>
-        /// A facebook service marks the user as connected to Facebook.
+        /// The user is connected to Facebook while the services hold a facebook service.
         /// </summary>
         public void Store(IEnumerable<ServiceResponse> services)
         {
-            foreach (ServiceResponse service in services)
+            bool connected = services.Any(service => service.ProviderType == "facebook");
+            if (connected != _user.FacebookConnected)
             {
-                if (service.ProviderType == "facebook" && !_user.FacebookConnected)
-                {
-                    _user.FacebookConnected = true;
-                    _updates.Update(_user);
-                }
+                _user.FacebookConnected = connected;
+                _updates.Update(_user);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Data.WunderAPI;
 
 namespace Galrevio.Wunderlist.Business.Sync
@@ -25,7 +24,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             _scheduler = scheduler;
 
             _realtime.Message += (sender, e) => Publish(new Changeset(e.Data));
-            _realtime.Connected += (sender, e) => CatchUp().ContinueWith(t => Log.Error(t.Exception), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
+            _realtime.Connected += (sender, e) => CatchUp().LogErrors();
         }
 
         protected abstract bool IsRelevantChangeset(Changeset changeset);
@@ -40,7 +39,7 @@ namespace Galrevio.Wunderlist.Business.Sync
         /// </summary>
         public void CheckConnection()
         {
-            _realtime.Reconnect().ContinueWith(t => Log.Error(t.Exception), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
+            _realtime.Reconnect().LogErrors();
         }
 
         private async System.Threading.Tasks.Task CatchUp()

@@ -193,7 +193,8 @@ namespace Galrevio.Wunderlist.Business
         return Step;        
       }
 
-      var insertBeforeCleaned = allCleaned[insertBeforeIndexCleaned];
+      // An insertBefore that is itself moved is gone from the cleaned list and is taken as is.
+      var insertBeforeCleaned = insertBeforeIndexCleaned < 0 ? insertBefore : allCleaned[insertBeforeIndexCleaned];
       // The gap runs between the nearest remaining item before insertBefore and insertBefore
       // itself.
       return insertBeforeCleaned.Position - allCleaned[previousIndexCleaned].Position;

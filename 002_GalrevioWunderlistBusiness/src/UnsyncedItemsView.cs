@@ -128,9 +128,10 @@ namespace Galrevio.Wunderlist.Business
 
         IEnumerable<Reminder> GetUnsyncedReminders()
         {
-            // Unlike tasks, this walk takes no locks and stays lazy until enumerated.
+            // Each list's tasks are copied under its lock, as in the task walk; the walk stays lazy
+            // until enumerated.
             return _workspace.TaskLists
-                .SelectMany(l => l.Tasks)
+                .SelectMany(l => { lock (l.Tasks.SyncRoot) return l.Tasks.ToList(); })
                 .SelectMany(t => t.Reminders)
                 .Where(r => r.NeedsSync());
         }

@@ -28,11 +28,11 @@ namespace Galrevio.Wunderlist.Business.Entities
         }
 
         /// <summary>
-        /// Also sets Daily to the new overall count, e.g. Overall 4, Daily 1 becomes 5 and 5.
+        /// Leaves Daily as it is, e.g. Overall 4, Daily 0 becomes 5 and 0.
         /// </summary>
         public ConsumedQuota IncrementOverall() 
         {
-            return new ConsumedQuota(Overall + 1, Overall + 1, DateTime.Today.Date);
+            return new ConsumedQuota(Overall + 1, Daily, DateTime.Today.Date);
         }
 
         /// <summary>

@@ -62,7 +62,10 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         private bool IsPropertyInJournal(string name)
         {
-            return Journal.Changes.Any(change => change.Name == name);
+            lock (Journal.SyncRoot)
+            {
+                return Journal.Changes.Any(change => change.Name == name);
+            }
         }
     }
 }

@@ -128,8 +128,7 @@ namespace Galrevio.Wunderlist.Business.Entities
                 case Shortcuts.Command.FocusSearch:
                     return Translations.settings_shortcuts_open_search;
                 case Shortcuts.Command.OpenPreferences:
-                    // OpenPreferences reuses the same label as OpenAll.
-                    return Translations.settings_shortcuts_open_all_smart_list;
+                    return Translations.settings_shortcuts_open_preferences;
                 case Shortcuts.Command.EmailList:
                     return Translations.button_email_list;
                 case Shortcuts.Command.OpenActivityCenter:

@@ -11,7 +11,8 @@ namespace Galrevio.Wunderlist.Business.Entities
                 return false;
             }
 
-            return GetHashCode(x) == GetHashCode(y);
+            return x.IsCompleted == y.IsCompleted && x.Starred == y.Starred && x.Title == y.Title
+                && x.DueDate == y.DueDate && x.TaskList?.LocalID == y.TaskList?.LocalID;
         }
 
         public int GetHashCode(Task obj)

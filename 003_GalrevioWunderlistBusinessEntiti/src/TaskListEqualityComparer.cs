@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Galrevio.Wunderlist.Business.Entities
 {
@@ -6,7 +7,9 @@ namespace Galrevio.Wunderlist.Business.Entities
     {
         public bool Equals(TaskList x, TaskList y)
         {
-            return GetHashCode(x) == GetHashCode(y);
+            // Same list and the same tasks, in any order.
+            var tasks = new TaskEqualityComparer();
+            return x.LocalID == y.LocalID && x.Tasks.Count == y.Tasks.Count && x.Tasks.All(t => y.Tasks.Contains(t, tasks));
         }
 
         public int GetHashCode(TaskList obj)

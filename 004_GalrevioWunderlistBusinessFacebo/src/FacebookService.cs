@@ -184,9 +184,10 @@ namespace Galrevio.Wunderlist.Business.Facebook
 
         void OnFetchDetailsFailed(Task<object> task)
         {
-            if (task.Exception != null)
-                task.Exception.Flatten();
-            _subject.OnNext(new FacebookLoginFailed(task.Exception));
+            var exception = task.Exception;
+            if (exception != null)
+                exception = exception.Flatten();
+            _subject.OnNext(new FacebookLoginFailed(exception));
         }
 
         public void FetchFriends()

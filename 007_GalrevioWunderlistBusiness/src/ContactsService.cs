@@ -34,7 +34,8 @@ namespace Galrevio.Wunderlist.Business
 
         public IEnumerable<Friend> Contacts
         {
-            get { return _contacts; }
+            // A copy taken under the lock, so a running fetch does not change it while it is read.
+            get { lock (_contacts) return _contacts.ToArray(); }
         }
 
         public bool HasOutlook
@@ -52,7 +53,7 @@ namespace Galrevio.Wunderlist.Business
             {
                 // The list is emptied before the new fetch begins, so Contacts stays partial until
                 // ContactsChanged fires.
-                _contacts.Clear();
+                lock (_contacts) _contacts.Clear();
                 _task = Task.Factory.StartNew(FetchContacts).LogErrors();
             }
             return _task;
@@ -89,7 +90,7 @@ namespace Galrevio.Wunderlist.Business
                     wunderContact.AvatarUri = avatarUri;
                 }
 
-                _contacts.Add(wunderContact);
+                lock (_contacts) _contacts.Add(wunderContact);
             }
             // This is raised once, after the whole list is built, on the background thread that
             // ran the fetch.

@@ -582,9 +582,9 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
 
         public ServiceResponse UpdateService(string serviceId, Service service)
         {
-            var url = string.Format("{0}/{1}", Server, "me/services");
+            var url = string.Format("{0}/{1}", Server, serviceId);
             var request = JsonConvert<Service>.Create(service);
-            var response = _http.Post(url, request);
+            var response = _http.Put(url, request);
 
             ValidateResponse(response);
 

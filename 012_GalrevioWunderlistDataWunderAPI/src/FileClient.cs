@@ -335,11 +335,11 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                     // signed storage address.
                     string requestUri = string.Format("{0}/files/{1}/parts/{2}?upload_id={3}", Server, fileId, content.Number, uploadId);
 
-                    // request the signature
+                    // request the signature from the files API, signed in
                     HttpResponseMessage signatureResponse;
                     try
                     {
-                        signatureResponse = await storageClient.GetAsync(requestUri, cancellationToken);
+                        signatureResponse = await _http.GetAsync(requestUri, HttpCompletionOption.ResponseContentRead, cancellationToken);
                     }
                     catch (Exception ex)
                     {
@@ -371,8 +371,8 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                     // part never counts toward progress.
                     offset += numberOfByte;
 
-                    // update the list of etags
-                    etags.Add(signatureResponse.Headers.ETag.ToString());
+                    // update the list of etags with the one storage gave the part
+                    etags.Add(responseMessage.Headers.ETag.ToString());
                 }
 
                 // confirm

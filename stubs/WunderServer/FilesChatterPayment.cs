@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using Galrevio.Wunderlist.Data.Payment.Dto;
 using Microsoft.AspNetCore.Http;
@@ -75,6 +76,8 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
             if (path == "files" && method == "GET")
                 return WithLastChange(Ok(Out(_files.Values.Where(f => !IsDeleted(f) && TaskVisible(Str(f["resource_id"]), me)))), "Attachment");
             JObject file;
+            if (seg.Length == 4 && seg[0] == "files" && seg[2] == "parts" && method == "GET")
+                return PartSignature(seg[1], seg[3], p, baseUrl);
             if (seg.Length == 2 && seg[0] == "files")
             {
                 if (!_files.TryGetValue(seg[1], out file) || IsDeleted(file) || !TaskVisible(Str(file["resource_id"]), me))
@@ -113,12 +116,15 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
                 Change("create", "Attachment", file, taskId);
                 return Ok(Out(file), 201);
             }
-            // Confirmation {"state":2[,upload_id,etags]}: chunked uploads are joined in part order.
+            // Confirmation {"state":2[,upload_id,etags]}: chunked uploads are joined in part order,
+            // once the etags are those storage gave the parts.
             if (seg.Length != 4 || method != "PUT" || !_files.TryGetValue(seg[3], out file) || IsDeleted(file) || Str(file["resource_id"]) != taskId)
                 return NotFound();
             SortedDictionary<int, byte[]> parts;
             if (p["upload_id"] != null && _parts.TryGetValue(Id(file), out parts))
             {
+                if (!(p["etags"] ?? new JArray()).Select(Str).SequenceEqual(parts.Values.Select(ETag)))
+                    return Error(400, "api_error_bad_request");
                 _blobs[Id(file)] = parts.Values.SelectMany(x => x).ToArray();
                 _parts.Remove(Id(file));
             }
@@ -138,17 +144,17 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
             JObject file;
             if (!_files.TryGetValue(fileId, out file) || Str(file.SelectToken("write.upload_id")) != Str(p["upload_id"]))
                 return NotFound();
-            var reply = Ok(new JObject
+            return Ok(new JObject
             {
                 ["date"] = Now.ToString("R"), ["authorization"] = "AWS stand-in:" + number,
                 ["url"] = string.Format("{0}/storage/{1}?part={2}", baseUrl, fileId, int.Parse(number))
             });
-            reply.Headers["ETag"] = "\"" + fileId + "-" + number + "\"";
-            return reply;
         }
 
+        private static string ETag(byte[] part) => "\"" + Convert.ToHexString(MD5.HashData(part)) + "\"";
+
         /// <summary>
-        /// PUT stores the bytes (or part n); GET returns them, from N on for "Range: bytes=N-".
+        /// PUT stores the bytes (or part n, answering its etag); GET returns them, from N on for "Range: bytes=N-".
         /// </summary>
         private Reply Storage(string method, string[] seg, HttpRequest request, byte[] raw)
         {
@@ -169,6 +175,7 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
                         _parts[seg[1]] = new SortedDictionary<int, byte[]>();
                     }
                     _parts[seg[1]][int.Parse(part)] = raw;
+                    return new Reply(200) { Headers = { ["ETag"] = ETag(raw) } };
                 }
                 return new Reply(200);
             }

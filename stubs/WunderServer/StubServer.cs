@@ -187,8 +187,8 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
                 p[query.Key] = query.Value.ToString();
             }
 
-            // Without a token: storage (above; signed addresses in real life), upload part
-            // signatures, payment and tracking (POST /tracking/track {uuid,event} is kept in order).
+            // Without a token: storage (above; signed addresses in real life), payment and tracking
+            // (POST /tracking/track {uuid,event} is kept in order).
             switch (head)
             {
                 case "tracking":
@@ -200,10 +200,6 @@ namespace Galrevio.Wunderlist.Stubs.WunderServer
                 case "products":
                 case "adyen":
                     return Payment(method, seg, p);
-                case "files-api":
-                    if (seg.Length == 5 && seg[1] == "files" && seg[3] == "parts")
-                        return PartSignature(seg[2], seg[4], p, baseUrl);
-                    break;
                 case "login":
                 case "signup":
                 case "forgotpassword":

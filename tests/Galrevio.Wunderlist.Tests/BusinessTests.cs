@@ -128,6 +128,10 @@ namespace Galrevio.Wunderlist.Tests
             sorted.Move(t2, t1);
             sorted.Append(t1);
             Assert.Equal(new[] { "2", "3", "1" }, Titles(sorted));
+            // The anchor may be one of the moved items.
+            sorted.Insert(Given.NewTask("4"), null);
+            sorted.Move(new List<Task> { t3, t1 }, t1);
+            Assert.Equal(new[] { "2", "3", "1", "4" }, Titles(sorted));
 
             var taskPositioner = new TaskPositioner(_settings);
             var first = AddTask(a, "First");
@@ -138,6 +142,23 @@ namespace Galrevio.Wunderlist.Tests
             bottom.Position = -100;
             taskPositioner.PositionNewTask(bottom);
             Assert.Equal(new[] { "Top", "First", "Bottom" }, Titles(a.Tasks.OrderBy(t => t.Position)));
+        }
+
+        [Fact]
+        public void TaskComparersTellTasksApartByTheirFields()
+        {
+            var done = Given.NewTask("Pay").Complete();
+            var starred = Given.NewTask("Pay");
+            starred.Starred = true;
+            Assert.False(new TaskEqualityComparer().Equals(done, starred));
+        }
+
+        [Fact]
+        public void ARequestThatThrowsLeavesTheSynchronousSchedulerFree()
+        {
+            var scheduler = new Business.Sync.SynchronousSyncScheduler();
+            Assert.Throws<InvalidOperationException>(() => scheduler.Invoke(() => throw new InvalidOperationException()));
+            Assert.False(scheduler.IsBusy);
         }
 
         [Fact]
@@ -183,10 +204,14 @@ namespace Galrevio.Wunderlist.Tests
             Assert.False(quota.IsCommentsQuotaExceeded);
             Assert.Equal(0, exceeded);
             quota.TrackComment();
+            // The overall allowance is used up; today's daily one is still there.
+            Assert.False(quota.IsCommentsQuotaExceeded);
+            quota.TrackComment();
             Assert.True(quota.IsCommentsQuotaExceeded);
             Assert.Equal(1, exceeded);
-            Assert.Equal(2, updates.Count);
+            Assert.Equal(3, updates.Count);
             Assert.Equal(2, _settings.UserSettings.CommentsQuota.Overall);
+            Assert.Equal(1, _settings.UserSettings.CommentsQuota.Daily);
 
             _settings.User.SetSubscription(new Subscription());
             Assert.False(quota.IsCommentsQuotaExceeded);

@@ -196,8 +196,10 @@ namespace Galrevio.Wunderlist.Tests
             var ann = SignedUp("ann");
             string id = ann.Settings.User.RemoteID;
 
+            var large = ann.Avatars.DownloadFromWunderApi(id, _server.BaseUrl + "/" + id + "/avatar", SupportedAvatarSize.Size128);
             string path = await ann.Avatars.DownloadFromWunderApi(id, _server.BaseUrl + "/" + id + "/avatar", SupportedAvatarSize.Size64);
 
+            Assert.NotEqual(path, await large);
             Assert.Equal(Path.Combine(ann.Data.GetDataFolder(), Path.GetFileNameWithoutExtension(path) + ".png"), path);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(path).Take(4));
         }

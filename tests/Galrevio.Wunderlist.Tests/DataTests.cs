@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Common.Localization;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto;
 using Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch;
@@ -15,6 +16,7 @@ namespace Galrevio.Wunderlist.Tests
         {
             Assert.Equal("Inbox", Translations.smart_list_inbox);
             Assert.Equal("3 completed items", string.Format(Translations.label_X_completed_tasks_heading_plural, 3));
+            Assert.Equal("Open Preferences", Shortcuts.Command.OpenPreferences.GetDisplayString());
         }
 
         [Fact]

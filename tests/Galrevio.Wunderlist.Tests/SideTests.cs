@@ -20,6 +20,7 @@ using Galrevio.Wunderlist.Stubs.WunderServer;
 using Wunder.OfficeWrapper;
 using Xunit;
 using Account = Galrevio.Wunderlist.Data.WunderAPI.Dto.Account;
+using Service = Galrevio.Wunderlist.Data.WunderAPI.Dto.Service;
 using Task = System.Threading.Tasks.Task;
 
 namespace Galrevio.Wunderlist.Tests
@@ -125,6 +126,9 @@ namespace Galrevio.Wunderlist.Tests
             var facebook = Facebook(_app, outcomes, Person("Ann"));
             facebook.ProcessFacebookUrl(Callback("access_token=token-Ann"));
             Next<FacebookLoginSuccess>(outcomes);
+            var link = _app.Clients.WunderClient.GetAllServices().Single();
+            _app.Clients.WunderClient.UpdateService(new Service { RemoteID = link.ID, ProviderType = link.ProviderType, ProviderID = link.ProviderID });
+            Assert.Single(_app.Clients.WunderClient.GetAllServices());
 
             using (var other = Given.App(_server))
             {

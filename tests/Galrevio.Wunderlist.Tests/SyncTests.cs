@@ -9,6 +9,7 @@ using Galrevio.Wunderlist.Business.Entities;
 using Galrevio.Wunderlist.Business.Sync;
 using Galrevio.Wunderlist.Common.Localization;
 using Galrevio.Wunderlist.Data.WunderAPI;
+using Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch;
 using Galrevio.Wunderlist.Example;
 using Galrevio.Wunderlist.Stubs.WunderServer;
 using Xunit;
@@ -66,6 +67,7 @@ namespace Galrevio.Wunderlist.Tests
             first.Workspace.Workspace.AddTaskList(list);
             list.Tasks.Add(Given.NewTask("Milk"));
             first.Sync.PushChanges().Wait();
+            ((IBatch)first.Clients.WunderClient).Batch(new Batch(new DueDateBatchOperation(list.Tasks.Single().RemoteID, new DateTime(2030, 1, 2))));
 
             var second = NewApp();
             LoginResult result = second.Login.Login("ann@example.com", "secret").Result;
@@ -74,6 +76,7 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Equal("ann", result.Name);
             Assert.Equal(first.Settings.User.RemoteID, second.Settings.User.RemoteID);
             Assert.Equal("Milk", List(second, "Groceries").Tasks.Single().Title);
+            Assert.Equal(new DateTime(2030, 1, 2), List(second, "Groceries").Tasks.Single().DueDate);
             Assert.NotNull(List(second, "Work"));
         }
     
@@ -101,6 +104,7 @@ namespace Galrevio.Wunderlist.Tests
         {
             var app = SignedUp("cy");
             Assert.False(app.Newsletter.HasNewsletterSubscriptionAsync().Result);
+            Assert.False(NewApp(StubServer.CreateEnvironment("http://127.0.0.1:" + Given.FreePort())).Newsletter.HasNewsletterSubscriptionAsync().Result);
             app.Newsletter.SubscribeToNewsletterAsync().Wait();
             Assert.True(app.Newsletter.HasNewsletterSubscriptionAsync().Result);
 
@@ -243,7 +247,7 @@ namespace Galrevio.Wunderlist.Tests
             Assert.Equal(2, list.Members.Count);
 
             joe.Sharing.LeaveAync(List(joe, "Party")).Wait();
-            Given.Eventually(() => List(joe, "Party") == null);
+            Assert.Null(List(joe, "Party"));
             Sync(owner);
             Assert.False(list.IsShared);
 

@@ -93,10 +93,10 @@ namespace Galrevio.Wunderlist.Business.Sync
                 _syncTrigger.Active = true;
             }
 
-            _userUpdates.Update(_user);
-
             // The token returned with the new password replaces the stored one.
             _user.AuthToken = response.Token;
+
+            _userUpdates.Update(_user);
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Business.Entities;
@@ -80,10 +82,9 @@ namespace Galrevio.Wunderlist.Business.Sync
             
             try { downloaded = _fileDownloader.DownloadFromThirdParty(address, desiredFileName); }
             catch (WunderApiException) { downloaded = null; }
-
-            // Failures give null rather than a faulted task. Dropping the entry lets a later call
-            // check the disk again.
-            lock (((ICollection)_downloads).SyncRoot) { _downloads.Remove(address); }
+            // API failures give null rather than a faulted task. Dropping the entry however the
+            // download ends lets a later call check the disk again.
+            finally { lock (((ICollection)_downloads).SyncRoot) { _downloads.Remove(address); } }
 
             return downloaded;
         }
@@ -116,41 +117,42 @@ namespace Galrevio.Wunderlist.Business.Sync
                 return Task.Factory.StartNew(() => fullName);
             }
 
+            // Keyed by the file, so each size of one address gets its own download.
             lock (((ICollection)_downloads).SyncRoot)
             {
-                if (_downloads.ContainsKey(address))
+                if (_downloads.ContainsKey(desiredFileName))
                 {
-                    return _downloads[address];
+                    return _downloads[desiredFileName];
                 }
 
                 // Builds a server URL of the form {server}/{userid}/avatar?size={n}, e.g. size=64.
                 var path = new UriBuilder(_client.Server) {Path = userid + "/avatar", Query = string.Format("size={0}", (int) sizeInPixels)};
                 var uri = path.ToString();
 
-                var task = Task.Factory.StartNew(() => DownloadFromWunderApi(address, uri, desiredFileName));
+                var task = Task.Factory.StartNew(() => DownloadFromWunderApi(uri, desiredFileName));
 
-                _downloads.Add(address, task);
+                _downloads.Add(desiredFileName, task);
 
                 return task;
             }
         }
 
-        private string DownloadFromWunderApi(string address, string uri, string desiredFileName) 
+        private string DownloadFromWunderApi(string uri, string desiredFileName) 
         {
             string downloaded;
 
             try { downloaded = _fileDownloader.DownloadFromWunderApi(uri, desiredFileName, _user.AuthToken); }
             catch (WunderApiException) { downloaded = null; }
-
-            lock(((ICollection)_downloads).SyncRoot) { _downloads.Remove(address); }
+            finally { lock(((ICollection)_downloads).SyncRoot) { _downloads.Remove(desiredFileName); } }
 
             return downloaded;
         }
 
         private static string CreateDesiredFilePath(string address, string folder)
         {
-            // The file name is the address's hash code, so equal addresses map to the same file.
-            return Path.Combine(folder, address.GetHashCode().ToString());
+            // The file name is a hash of the address that is the same in every run, so equal
+            // addresses map to the same file.
+            return Path.Combine(folder, Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(address))));
         }
 
         private static string CreateDesiredFilePath(string address, string folder, SupportedAvatarSize sizeInPixels)

@@ -100,17 +100,17 @@ namespace Galrevio.Wunderlist.Business.Sync
         }
 
         /// <summary>
-        /// The caller does not wait for this method. The comment overview can finish after the
-        /// share is marked as loaded, and its exceptions do not reach LoadDependencies.
+        /// Runs to its end, the comment overview included, before the share is marked as loaded;
+        /// its exceptions reach LoadDependencies.
         /// </summary>
-        private async void LoadListDependencies(string listId)
+        private void LoadListDependencies(string listId)
         {
             var result = _client.LoadListDependencies(listId);
             _shareHandler.Store(result.Shares);
             _taskHandler.Store(result.Tasks, false);
 
             LoadFiles(result.Tasks.Select(t => t.RemoteID));
-            await _commentSync.Value.FetchOverview(listId);
+            _commentSync.Value.FetchOverview(listId).Wait();
         }
 
         private void LoadFiles(IEnumerable<string> taskIds)

@@ -27,16 +27,18 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         public Task<bool> HasNewsletterSubscriptionAsync()
         {
-            try
+            return Task.Factory.StartNew(() =>
             {
-                // The catch only covers starting the task; a failure inside the client call faults
-                // the returned task instead of yielding false.
-                return Task.Factory.StartNew(() => _client.HasNewsletterSubscription());
-            }
-            catch (Exception)
-            {
-                return TaskEx.FromResult(false);
-            }
+                try
+                {
+                    // A failure inside the client call yields false.
+                    return _client.HasNewsletterSubscription();
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            });
         }
 
         void TrySubscribeNewsletter()

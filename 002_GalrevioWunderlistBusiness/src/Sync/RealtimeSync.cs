@@ -75,6 +75,7 @@ namespace Galrevio.Wunderlist.Business.Sync
 
 		public void Dispose()
 		{
+			_subscriptions.ForEach(s => s.Dispose());
 			_fileSync.Dispose();
 			_commentSync.Dispose();
 		}

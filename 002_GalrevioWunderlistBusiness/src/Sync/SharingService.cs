@@ -158,14 +158,14 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         public Task LeaveAync(TaskList list)
         {
-            return Task.Factory.StartNew(() => Leave(list));
+            return Task.Factory.StartNew(() => Leave(list)).Unwrap();
         }
 
         /// <summary>
-        /// As async void, exceptions here, including the rethrown API error, are not observed by
-        /// the task returned from LeaveAync.
+        /// The task returned from LeaveAync ends with this method, and its exceptions, the
+        /// rethrown API error included, fault that task.
         /// </summary>
-        private async void Leave(TaskList list)
+        private async Task Leave(TaskList list)
         {
             try
             {

@@ -18,6 +18,7 @@ namespace Galrevio.Wunderlist.Business.Sync
         private readonly List<IDisposable> _subscriptions = new List<IDisposable>();
 
         private readonly Queue<ISyncRequest> _requests = new Queue<ISyncRequest>();
+        private readonly object _processing = new object();
 
         public SyncWorker(SyncRequestIssuer requestIssuer, ISyncScheduler scheduler, INetworkStatus network)
         {
@@ -28,8 +29,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             _scheduler.Completed += (sender, args) => ProcessNextRequest();
 
             _network = network;
-            // The subscription is not added to _subscriptions, so Dispose does not end it.
-            _network.Availability.Subscribe(OnAvailabilityChanged);
+            _subscriptions.Add(_network.Availability.Subscribe(OnAvailabilityChanged));
         }
 
         public IObservable<string> ClientStatus
@@ -69,7 +69,9 @@ namespace Galrevio.Wunderlist.Business.Sync
                 return;
             }
 
-            ProcessRequest();
+            // The busy check and the start happen under one lock, so two threads never both start
+            // a request.
+            lock (_processing) ProcessRequest();
         }
 
         private void ProcessRequest()

@@ -15,10 +15,17 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         public void Invoke(Action action)
         {
-            // An exception from the action leaves IsBusy true and skips Completed.
+            // An exception from the action still clears IsBusy, reaches the caller and skips
+            // Completed.
             IsBusy = true;
-            action();
-            IsBusy = false;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
 
             if (Completed != null)
             {

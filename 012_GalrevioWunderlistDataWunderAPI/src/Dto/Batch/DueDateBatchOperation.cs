@@ -12,9 +12,9 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch
             : base(BatchMethodType.PUT, "/" + taskId)
         {
             if (dueDate.HasValue)
-                this.Parameters.Add("due", dueDate.Value.Date);
+                this.Parameters.Add("due_date", dueDate.Value.Date);
             else
-                this.Parameters.Add("due", null);
+                this.Parameters.Add("due_date", null);
         }
     }
 }

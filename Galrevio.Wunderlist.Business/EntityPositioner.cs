@@ -77,14 +77,14 @@ namespace Galrevio.Wunderlist.Business
     {
       // Items being moved are skipped, so an item that is already last does not count itself as
       // the anchor.
-      var lastNotMissed = _items.LastOrDefault(t => !move.Contains(t));
+      var lastNotMoved = _items.LastOrDefault(t => !move.Contains(t));
       // An empty collection starts from 0, so the first appended item gets 10. With existing
       // positions 0, 10 and 20, two appended items get 30 and 40.
-      double positionDelta = lastNotMissed == null ? 0 : lastNotMissed.Position;
-      foreach (var i in move)
+      double position = lastNotMoved == null ? 0 : lastNotMoved.Position;
+      foreach (var item in move)
       {
-        positionDelta += Step;
-        i.Position = positionDelta;
+        position += Step;
+        item.Position = position;
       }
     }
     #endregion append
@@ -97,14 +97,14 @@ namespace Galrevio.Wunderlist.Business
 
     public void Prepend(List<TEntity> move)
     {
-      var lastNotMissed = _items.FirstOrDefault(t => !move.Contains(t));
-      double positionDelta = lastNotMissed == null ? 0 : lastNotMissed.Position;
+      var firstNotMoved = _items.FirstOrDefault(t => !move.Contains(t));
+      double position = firstNotMoved == null ? 0 : firstNotMoved.Position;
       // Walking in reverse gives the first item the lowest position. From a first item at 0, the
       // items A and B become -20 and -10, which keeps A before B.
-      foreach (var i in Enumerable.Reverse(move))
+      foreach (var item in Enumerable.Reverse(move))
       {
-        positionDelta -= Step;
-        i.Position = positionDelta;
+        position -= Step;
+        item.Position = position;
       }
     }
 
@@ -151,10 +151,10 @@ namespace Galrevio.Wunderlist.Business
 
       // idea here: _items[0].position = insertBefore - delta
       double lastItemPosition = insertBefore.Position;
-      foreach (var i in Enumerable.Reverse(move))
+      foreach (var item in Enumerable.Reverse(move))
       {
         lastItemPosition -= newDelta;
-        i.Position = lastItemPosition;
+        item.Position = lastItemPosition;
       }
     }
 

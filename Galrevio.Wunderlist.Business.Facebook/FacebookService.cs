@@ -41,7 +41,7 @@ namespace Galrevio.Wunderlist.Business.Facebook
             _friendsHandler = friendsHandler;
             _user = settings.User;
             _subject = new Subject<FacebookConnectResponse>();
-            _facebook = new FacebookClient("YOUR_FACEBOOK_APP_ID");
+            _facebook = new FacebookClient(FacebookContext.AppId);
             _client = clientProvider.WunderClient;
         }
 
@@ -49,7 +49,7 @@ namespace Galrevio.Wunderlist.Business.Facebook
         {
             get
             {
-                return CreateLoginUrl("YOUR_FACEBOOK_APP_ID", "email,read_stream,export_stream,read_friendlists");
+                return CreateLoginUrl(FacebookContext.AppId, FacebookContext.ExtendedPermissions);
             }
         }
 

@@ -60,7 +60,7 @@ namespace Galrevio.Wunderlist.Business.Migration
           _workspace.AddTaskList(list);          
         }
         // retrieve tasks for list
-        lock ((list.Tasks as System.Collections.ICollection).SyncRoot)
+        lock (list.Tasks.SyncRoot)
         {
           list.Tasks.AddRange(CreateTasks(data, (long) listRow["id"]));
         }

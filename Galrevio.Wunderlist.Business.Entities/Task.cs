@@ -192,14 +192,14 @@ namespace Galrevio.Wunderlist.Business.Entities
                 if (object.ReferenceEquals(_parent, value) == false)
                 {
                     // The event is built before the change so it still captures the old parent.
-                    var log = new TaskParentChanged(this, _parent, value);
+                    var parentChanged = new TaskParentChanged(this, _parent, value);
 
                     // SetParent clears TaskList when the new parent is not null, so a subtask is
                     // journaled and announced as moved out of its list too.
                     SetParent(value);
                     JournalParentChange();
 
-                    Common.Events.Current.Publish(log);
+                    Common.Events.Current.Publish(parentChanged);
                 }
             }
         }
@@ -212,12 +212,12 @@ namespace Galrevio.Wunderlist.Business.Entities
             {
                 if (object.ReferenceEquals(_taskList, value) == false)
                 {
-                    var log = new TaskMoved(this, _taskList, value);
+                    var moved = new TaskMoved(this, _taskList, value);
 
                     SetTaskList(value);
                     JournalTaskListChange();
                     
-                    Common.Events.Current.Publish(log);
+                    Common.Events.Current.Publish(moved);
                 }
             }
         }

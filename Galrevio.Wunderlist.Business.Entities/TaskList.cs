@@ -140,9 +140,9 @@ namespace Galrevio.Wunderlist.Business.Entities
         {
             // True unless the list is already deleted with exactly this timestamp, so it is also
             // true for a new timestamp.
-            var wasDeleted = DeletedAt == null || DeletedAt.Value != deletedAt;
+            var publishDeleted = DeletedAt == null || DeletedAt.Value != deletedAt;
             base.Delete(deletedAt, journal);
-            if (wasDeleted)
+            if (publishDeleted)
                 Galrevio.Wunderlist.Common.Events.Current.Publish(new ListDeleted(this));
         }
 
@@ -185,15 +185,15 @@ namespace Galrevio.Wunderlist.Business.Entities
         /// <summary>
         /// Passes the user ID down to every task in the list.
         /// </summary>
-        public override void SetUserID(string remoteID)
+        public override void SetUserID(string userId)
         {
-            base.SetUserID(remoteID);
+            base.SetUserID(userId);
 
             lock (((ICollection)Tasks).SyncRoot)
             {
                 foreach (Task task in Tasks)
                 {
-                    task.SetUserID(remoteID);
+                    task.SetUserID(userId);
                 }
             }
         }

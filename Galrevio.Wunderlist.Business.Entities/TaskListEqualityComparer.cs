@@ -8,17 +8,17 @@ namespace Galrevio.Wunderlist.Business.Entities
         public bool Equals(TaskList x, TaskList y)
         {
             // Same list and the same tasks, in any order.
-            var tasks = new TaskEqualityComparer();
-            return x.LocalID == y.LocalID && x.Tasks.Count == y.Tasks.Count && x.Tasks.All(t => y.Tasks.Contains(t, tasks));
+            var taskComparer = new TaskEqualityComparer();
+            return x.LocalID == y.LocalID && x.Tasks.Count == y.Tasks.Count && x.Tasks.All(t => y.Tasks.Contains(t, taskComparer));
         }
 
         public int GetHashCode(TaskList obj)
         {
             int listIDHash = obj.LocalID.GetHashCode();
-            TaskEqualityComparer tEqualityComparer = new TaskEqualityComparer();
+            TaskEqualityComparer taskComparer = new TaskEqualityComparer();
             // XOR ignores task order, so lists holding the same tasks in any order hash alike.
             foreach (Task t in obj.Tasks) {
-                listIDHash ^= tEqualityComparer.GetHashCode(t);
+                listIDHash ^= taskComparer.GetHashCode(t);
             }
             return listIDHash;
         }

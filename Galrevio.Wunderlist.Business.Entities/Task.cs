@@ -409,8 +409,7 @@ namespace Galrevio.Wunderlist.Business.Entities
 
         public void Incomplete(bool journal)
         {
-            var completedAt = this.CompletedAt;
-            if (completedAt.HasValue)
+            if (CompletedAt.HasValue)
             {
                 CompletedAt = null;
 

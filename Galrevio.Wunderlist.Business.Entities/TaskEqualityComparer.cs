@@ -22,9 +22,8 @@ namespace Galrevio.Wunderlist.Business.Entities
             if (obj.TaskList != null) {
                 taskListHash = obj.TaskList.LocalID.GetHashCode();
             }
-            bool completed = obj.IsCompleted;
 
-            return completed.GetHashCode() ^
+            return obj.IsCompleted.GetHashCode() ^
                     obj.Starred.GetHashCode() ^
                     obj.Title.GetHashCode() ^
                     obj.DueDate.GetHashCode() ^

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -103,7 +102,7 @@ namespace Galrevio.Wunderlist.Business.Entities
         /// </summary>
         public bool HasUnreadComments()
         {
-            lock(((ICollection)Tasks).SyncRoot)
+            lock(Tasks.SyncRoot)
                 return Tasks.Where(t => !t.IsDeleted && !t.IsCompleted).Any(t => t.UnreadCommentsCount > 0);
         }
 
@@ -189,7 +188,7 @@ namespace Galrevio.Wunderlist.Business.Entities
         {
             base.SetUserID(userId);
 
-            lock (((ICollection)Tasks).SyncRoot)
+            lock (Tasks.SyncRoot)
             {
                 foreach (Task task in Tasks)
                 {

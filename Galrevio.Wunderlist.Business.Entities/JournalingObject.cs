@@ -38,7 +38,7 @@ namespace Galrevio.Wunderlist.Business.Entities
                 // progress for over 60 seconds and is presumed stalled.
                 return Journal.SyncState == SyncState.ModifiedByClient
                     || (Journal.SyncState == SyncState.SyncInProgress
-                        && Journal.LastUpdate < System.DateTime.Now.AddSeconds(-60));
+                        && Journal.LastUpdate < System.DateTime.Now.AddSeconds(-Journal.InProgressTimeoutSeconds));
             }
         }
 

@@ -164,9 +164,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             // only when its task is found and already has a remote ID, because the server
             // attachment is created under that ID.
             Entities.Task task = _workspace.TaskByRemoteID(attachment.TaskId, attachment.TaskId);
-            var val = task != null && !String.IsNullOrEmpty(task.RemoteID);
-
-            return val;
+            return task != null && !String.IsNullOrEmpty(task.RemoteID);
         }
 
         private async Task UploadAttachmentAsync(FileAttachment attachment, CancellationToken cancellation)

@@ -196,8 +196,7 @@ namespace Galrevio.Wunderlist.Business.Sync
                 // the last fetch.
                 Update update = ((IBatch)this._client).FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
                 this.StoreFetchUpdatesResponse(update);
-                Quota quota = this._quota;
-                quota.Limit = this._client.FetchQuotaAsync().GetAwaiter().GetResult();
+                this._quota.Limit = this._client.FetchQuotaAsync().GetAwaiter().GetResult();
                 // The step is recorded only after both the updates and the quota have been stored.
                 this._syncProgress.SyncStep = SyncStep.FetchUpdates;
             }
@@ -289,10 +288,9 @@ namespace Galrevio.Wunderlist.Business.Sync
 				this._listHandler,
 				this._reminderHandler
 			};
-            ISyncResponseHandler[] array2 = array;
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < array.Length; i++)
             {
-                ISyncResponseHandler syncResponseHandler = array2[i];
+                ISyncResponseHandler syncResponseHandler = array[i];
                 if (syncResponseHandler.CanUpdateEntity(entity, response))
                 {
                     syncResponseHandler.UpdateEntity(entity, response);

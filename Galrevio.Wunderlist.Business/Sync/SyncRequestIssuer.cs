@@ -127,7 +127,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             try
             {
                 this._syncProgress.InProgress = true;
-                Data.WunderAPI.Dto.Batch.BatchResponse batchResponse = ((IBatch)this._client).Batch(new Data.WunderAPI.Dto.Batch.Batch(from o in operations
+                Data.WunderAPI.Dto.Batch.BatchResponse batchResponse = this._client.Batch(new Data.WunderAPI.Dto.Batch.Batch(from o in operations
                 select o.BatchOperation));
                 for (int i = 0; i < operations.Count; i++)
                 {
@@ -194,7 +194,7 @@ namespace Galrevio.Wunderlist.Business.Sync
                 this._syncProgress.InProgress = true;
                 // Sends the stored fingerprints so the server can return only what changed since
                 // the last fetch.
-                Update update = ((IBatch)this._client).FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
+                Update update = this._client.FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
                 this.StoreFetchUpdatesResponse(update);
                 this._quota.Limit = this._client.FetchQuotaAsync().GetAwaiter().GetResult();
                 // The step is recorded only after both the updates and the quota have been stored.
@@ -220,7 +220,7 @@ namespace Galrevio.Wunderlist.Business.Sync
                 // Lists and tasks are stored with false here, unlike the true passed in
                 // StoreFetchUpdatesResponse. Shares come next, and dependency loading is skipped
                 // until the later fetch.
-                Update update = ((IBatch)this._client).InitialSync();
+                Update update = this._client.InitialSync();
                 this._listHandler.Store(update.Lists, false);
                 this._taskHandler.Store(update.Tasks, false);
                 this._shareHandler.Store(update.Shares);
@@ -228,7 +228,7 @@ namespace Galrevio.Wunderlist.Business.Sync
                 this._syncProgress.SyncStep = SyncStep.Initial;
                 // The follow-up fetch uses whatever fingerprints are stored at this point, then
                 // replaces them. InitialFull is set only if both stages succeed.
-                Update update2 = ((IBatch)this._client).FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
+                Update update2 = this._client.FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
                 this.StoreFetchUpdatesResponse(update2);
                 this._syncProgress.SyncStep = SyncStep.InitialFull;
             }
@@ -249,7 +249,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             try
             {
                 this._syncProgress.InProgress = true;
-                TaskResponse[] tasks = ((ITasks)this._client).GetTasks();
+                TaskResponse[] tasks = this._client.GetTasks();
 
                 this._taskHandler.Store(tasks, false);
             }

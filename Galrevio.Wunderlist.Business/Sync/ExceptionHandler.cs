@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Common;
 using Galrevio.Wunderlist.Common.Localization;
@@ -84,7 +85,7 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         private bool IsInternalServerError(Exception ex)
         {
-            return (ex is HttpStatusCodeException) && ((int)(ex as HttpStatusCodeException).Status == 500);
+            return (ex is HttpStatusCodeException) && ((ex as HttpStatusCodeException).Status == HttpStatusCode.InternalServerError);
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Galrevio.Wunderlist.Business.Sync
         private bool IsUploaded(FileResponse response)
         {
             // State 2 is the value treated as uploaded.
-            return response.State == 2;
+            return response.State == (int)FileAttachmentState.RemoteOnly;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Threading.Tasks;
 using Galrevio.Wunderlist.Business.Contracts;
 using Galrevio.Wunderlist.Common.Localization;
@@ -40,7 +41,7 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         private void HandleNotFoundException(WunderApiException ex)
         {
-            if(ex is HttpStatusCodeException && (int)(ex as HttpStatusCodeException).Status == 404)
+            if(ex is HttpStatusCodeException && (ex as HttpStatusCodeException).Status == HttpStatusCode.NotFound)
                 throw new BusinessException(() => Translations.api_error_account_doesnt_exist, ex);
         }
     }

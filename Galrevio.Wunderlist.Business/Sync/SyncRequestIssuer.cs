@@ -112,7 +112,7 @@ namespace Galrevio.Wunderlist.Business.Sync
             }
             // Sends at most fifty operations per batch call. For example, 120 operations go out as
             // three calls of 50, 50 and 20.
-            foreach (IEnumerable<SyncRequestIssuer.PushOperation> part in list.Split(50))
+            foreach (IEnumerable<SyncRequestIssuer.PushOperation> part in list.Split(Batch.MaximumAllowedOperations))
             {
                 this.Push(part.ToList<SyncRequestIssuer.PushOperation>());
             }

@@ -105,14 +105,14 @@ namespace Galrevio.Wunderlist.Business.Sync
         {
             // Entities that need no sync, or whose changes collapse to nothing, are dropped here.
             // If nothing is left, no request is sent.
-            List<SyncRequestIssuer.PushOperation> list = SyncRequestIssuer.DetermineOperations(entities);
-            if (list.Count == 0)
+            List<SyncRequestIssuer.PushOperation> operations = SyncRequestIssuer.DetermineOperations(entities);
+            if (operations.Count == 0)
             {
                 return;
             }
             // Sends at most fifty operations per batch call. For example, 120 operations go out as
             // three calls of 50, 50 and 20.
-            foreach (IEnumerable<SyncRequestIssuer.PushOperation> part in list.Split(Batch.MaximumAllowedOperations))
+            foreach (IEnumerable<SyncRequestIssuer.PushOperation> part in operations.Split(Batch.MaximumAllowedOperations))
             {
                 this.Push(part.ToList<SyncRequestIssuer.PushOperation>());
             }
@@ -162,25 +162,25 @@ namespace Galrevio.Wunderlist.Business.Sync
 
         private static List<SyncRequestIssuer.PushOperation> DetermineOperations(IEnumerable<JournalingObject> entities)
         {
-            List<SyncRequestIssuer.PushOperation> list = new List<SyncRequestIssuer.PushOperation>();
-            foreach (JournalingObject current in entities)
+            List<SyncRequestIssuer.PushOperation> operations = new List<SyncRequestIssuer.PushOperation>();
+            foreach (JournalingObject entity in entities)
             {
-                if (current.NeedsSync())
+                if (entity.NeedsSync())
                 {
-                    List<Change> list2 = current.Changes();
-                    BatchOperation batchOperation = current.DetermineOperation(list2);
+                    List<Change> changes = entity.Changes();
+                    BatchOperation batchOperation = entity.DetermineOperation(changes);
                     if (batchOperation != null)
                     {
-                        list.Add(new SyncRequestIssuer.PushOperation
+                        operations.Add(new SyncRequestIssuer.PushOperation
                         {
-                            Entity = current,
-                            Changes = list2,
+                            Entity = entity,
+                            Changes = changes,
                             BatchOperation = batchOperation
                         });
                     }
                 }
             }
-            return list;
+            return operations;
         }
 
         /// <summary>
@@ -228,8 +228,8 @@ namespace Galrevio.Wunderlist.Business.Sync
                 this._syncProgress.SyncStep = SyncStep.Initial;
                 // The follow-up fetch uses whatever fingerprints are stored at this point, then
                 // replaces them. InitialFull is set only if both stages succeed.
-                Update update2 = this._client.FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
-                this.StoreFetchUpdatesResponse(update2);
+                Update fetchedUpdate = this._client.FetchUpdates(this._syncSettings.Fingerprints.Map<Business.Entities.Fingerprints, LastFetched>());
+                this.StoreFetchUpdatesResponse(fetchedUpdate);
                 this._syncProgress.SyncStep = SyncStep.InitialFull;
             }
             catch (WunderApiException ex)
@@ -282,18 +282,18 @@ namespace Galrevio.Wunderlist.Business.Sync
         {
             // The first handler that claims the entity updates it, and the search stops there. The
             // order decides which handler wins if more than one could match.
-            ISyncResponseHandler[] array = new ISyncResponseHandler[]
+            ISyncResponseHandler[] handlers = new ISyncResponseHandler[]
 			{
 				this._taskHandler,
 				this._listHandler,
 				this._reminderHandler
 			};
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < handlers.Length; i++)
             {
-                ISyncResponseHandler syncResponseHandler = array[i];
-                if (syncResponseHandler.CanUpdateEntity(entity, response))
+                ISyncResponseHandler handler = handlers[i];
+                if (handler.CanUpdateEntity(entity, response))
                 {
-                    syncResponseHandler.UpdateEntity(entity, response);
+                    handler.UpdateEntity(entity, response);
                     return;
                 }
             }

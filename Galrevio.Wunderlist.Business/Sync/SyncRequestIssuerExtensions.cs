@@ -20,33 +20,33 @@ namespace Galrevio.Wunderlist.Business.Sync
         /// </summary>
         public static BatchOperation DetermineOperation(this JournalingObject entity, List<Change> changes)
         {
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            foreach (Change current in changes)
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            foreach (Change change in changes)
             {
                 // Runs before the name and value are read, so that FixupRemoteId can adjust the
                 // change first.
                 if (entity is Entities.Entity)
                 {
-                    (entity as Entities.Entity).FixupRemoteId(current);
+                    (entity as Entities.Entity).FixupRemoteId(change);
                 }
 
-                if (dictionary.ContainsKey(current.Name))
+                if (parameters.ContainsKey(change.Name))
                 {
-                    dictionary[current.Name] = current.Value;
+                    parameters[change.Name] = change.Value;
                 }
                 else
                 {
-                    dictionary.Add(current.Name, current.Value);
+                    parameters.Add(change.Name, change.Value);
                 }
             }
             // With no changes there is nothing to send. The journal is committed at once, and null
             // tells the caller to skip this entity.
-            if (dictionary.Count == 0)
+            if (parameters.Count == 0)
             {
                 entity.CommitChanges(changes);
                 return null;
             }
-            return SyncRequestIssuerExtensions.MakeOperation(entity, dictionary);
+            return SyncRequestIssuerExtensions.MakeOperation(entity, parameters);
         }
 
         private static BatchOperation MakeOperation(JournalingObject entity, Dictionary<string, object> parameters)

@@ -228,8 +228,8 @@ namespace Galrevio.Wunderlist.Business.Sync
         /// </summary>
         private void PushChanges()
         {
-            IEnumerable<CommentsGroup> unslyncedCommentGroups = _unsyncedItemsView.GetUnsyncedComments();
-            UploadCommentsAsync(unslyncedCommentGroups);
+            IEnumerable<CommentsGroup> unsyncedCommentGroups = _unsyncedItemsView.GetUnsyncedComments();
+            UploadCommentsAsync(unsyncedCommentGroups);
             
             PushReadStates();
         }

@@ -74,12 +74,12 @@ namespace Galrevio.Wunderlist.Business.Sync
             {
                 notification.Placeholders = dto.EventMessage.Placeholders
                     .Select(placeholder => new { placeholder, value = placeholder.Value })
-                    .Select(a => new Notification.Placeholder()
+                    .Select(pair => new Notification.Placeholder()
                     {
-                        Key = "%{" + a.placeholder.Key + "}",
-                        Text = a.value.Substring,
-                        ResourceType = a.value.Type,
-                        ResourceId = a.value.Id
+                        Key = "%{" + pair.placeholder.Key + "}",
+                        Text = pair.value.Substring,
+                        ResourceType = pair.value.Type,
+                        ResourceId = pair.value.Id
                     }).ToList();
             }
 

@@ -37,11 +37,11 @@ namespace Galrevio.Wunderlist.Business.Sync
 
 		private void AdjustInterval(RateLimit rateLimit)
 		{
-			int min = rateLimit.Soft ?? 0;
-			int max = _wunderEnvironment.PollingInterval;
+			int softLimit = rateLimit.Soft ?? 0;
+			int pollingInterval = _wunderEnvironment.PollingInterval;
 			// The interval never drops below PollingInterval. Example: Soft 120 and
 			// PollingInterval 60 gives 120; a missing Soft counts as 0 and gives 60.
-			int newValue = Math.Max(min, max);
+			int newValue = Math.Max(softLimit, pollingInterval);
 
 			if (IntervalSeconds != newValue)
 			{

@@ -127,9 +127,9 @@ namespace Galrevio.Wunderlist.Business.Sync
 			}
 		}
 
-		private bool IsMyMembership(Share response)
+		private bool IsMyMembership(Share share)
 		{
-			return response.RecipientID == _user.RemoteID;
+			return share.RecipientID == _user.RemoteID;
 		}
 
 		private void CreateOrUpdateShare(ShareResponse dto)

@@ -52,9 +52,9 @@ namespace Galrevio.Wunderlist.Business.Sync
             var populate = !_user.Unregistered;
             var reset = false;
 
-            var doPopulate = _user.Unregistered;
+            var hasLocalData = _user.Unregistered;
             
-            if (doPopulate)
+            if (hasLocalData)
             {
                 // Local data exists
                 if (!_askForMigration.MigrateOfflineDataSignup())

@@ -84,32 +84,32 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
 
         private Stream Create(string name)
         {
-            var hackedName = Path.Combine(this._baseFolder, name);
+            var localPath = Path.Combine(this._baseFolder, name);
             // The parent directory must exist before FileStream can create the file.
-            CreateDirectory(hackedName);
+            CreateDirectory(localPath);
             // CreateNew throws IOException if the file already exists, so callers must delete or
             // use OpenWrite to replace a file.
-            return new FileStream(hackedName, FileMode.CreateNew, FileAccess.Write);
+            return new FileStream(localPath, FileMode.CreateNew, FileAccess.Write);
         }
 
 
         private Stream OpenRead(string name)
         {
-            var hackedName = Path.Combine(this._baseFolder, name);
-            return File.OpenRead(hackedName);
+            var localPath = Path.Combine(this._baseFolder, name);
+            return File.OpenRead(localPath);
         }
 
 
         private Stream OpenWrite(string name)
         {
-            var hackedName = Path.Combine(this._baseFolder, name);
-            if (!File.Exists(hackedName))
+            var localPath = Path.Combine(this._baseFolder, name);
+            if (!File.Exists(localPath))
             {
-                CreateDirectory(hackedName);
+                CreateDirectory(localPath);
             }
             // OpenWrite does not truncate, so writing shorter content than before leaves the old
             // tail bytes in the file.
-            return File.OpenWrite(hackedName);
+            return File.OpenWrite(localPath);
         }
 
 
@@ -123,13 +123,13 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
 
         private void DeleteDirectory(string name)
         {
-            var hackedName = Path.Combine(this._baseFolder, name);
+            var localPath = Path.Combine(this._baseFolder, name);
             // A missing directory is a no-op, not an error.
-            if (!Directory.Exists(hackedName)) 
+            if (!Directory.Exists(localPath)) 
                 return;
             
-            TryRemoveFiles(hackedName);
-            TryDeleteDirectory(new DirectoryInfo(hackedName));
+            TryRemoveFiles(localPath);
+            TryDeleteDirectory(new DirectoryInfo(localPath));
         }
 
 

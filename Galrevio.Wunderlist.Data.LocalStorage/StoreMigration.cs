@@ -15,14 +15,14 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
         {
             // Older stores may hold the inbox as a plain TaskList flagged IsInbox; only that case
             // is rebuilt.
-            TaskList inbox = ((Workspace)store.Workspace).TaskLists.FirstOrDefault(list => list.IsInbox);
+            TaskList inbox = store.Workspace.TaskLists.FirstOrDefault(list => list.IsInbox);
 
             if (inbox == null || inbox is Inbox)
                 return;
 
             // Captured before the reassignment below so the other lists can be re-added to the new
             // array.
-            var taskLists = ((Workspace) store.Workspace).TaskLists;
+            var taskLists = store.Workspace.TaskLists;
 
             // The inbox becomes the sole first entry and its tasks move over; non-inbox lists
             // follow in their old order.
@@ -36,7 +36,7 @@ namespace Galrevio.Wunderlist.Data.LocalStorage
             foreach (var list in taskLists)
             {
                 if(!list.IsInbox)
-                    ((Workspace)store.Workspace).AddTaskList(list, null);
+                    store.Workspace.AddTaskList(list, null);
             }
         }
     }

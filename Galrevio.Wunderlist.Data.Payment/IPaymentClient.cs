@@ -12,7 +12,7 @@ namespace Galrevio.Wunderlist.Data.Payment
         /// <summary>
         /// Returns a checkout link on the payment server for the given product.
         /// </summary>
-        string GetPaymentUri(Product duration, string currency);
+        string GetPaymentUri(Product product, string currency);
 
         IEnumerable<Product> GetProducts(string currency);
 

@@ -14,9 +14,9 @@ namespace Galrevio.Wunderlist.Data.Payment
 
         private readonly string _serverAddress;
 
-        public PaymentClient(IHttpClient httpHttpClient, IWunderEnvironment environment)
+        public PaymentClient(IHttpClient httpClient, IWunderEnvironment environment)
         {
-            _httpClient = httpHttpClient;
+            _httpClient = httpClient;
             _serverAddress = environment.PaymentServer;
         }
 
@@ -61,9 +61,9 @@ namespace Galrevio.Wunderlist.Data.Payment
 
         #region Public Methods
 
-        public string GetPaymentUri(Product duration, string currency)
+        public string GetPaymentUri(Product product, string currency)
         {
-            return GetPaymentUri(CreateContent(duration, currency));
+            return GetPaymentUri(CreateContent(product, currency));
         }
 
         public void CancelSubscription()

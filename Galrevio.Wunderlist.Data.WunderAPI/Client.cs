@@ -626,8 +626,8 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 throw new ArgumentException("request count is 0");
 
             // 50 is the largest batch accepted here. The message repeats the same number.
-            if(50 < request.Operations.Count)
-                throw new ArgumentException(string.Format("request count exceeds the maximum allowed count of '{0}'", 50));
+            if(Dto.Batch.Batch.MaximumAllowedOperations < request.Operations.Count)
+                throw new ArgumentException(string.Format("request count exceeds the maximum allowed count of '{0}'", Dto.Batch.Batch.MaximumAllowedOperations));
 
             var requestJson = JsonConvert<Batch>.Create(request);
             var response = _http.Post(string.Format("{0}/{1}", Server, "batch"), requestJson);

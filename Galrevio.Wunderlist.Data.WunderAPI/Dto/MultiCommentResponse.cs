@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Runtime.Serialization;
 
 namespace Galrevio.Wunderlist.Data.WunderAPI.Dto
@@ -39,7 +40,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto
             {
                 // A 201 status marks a comment the server created; any other status means that
                 // entry of the batch was not created.
-                get { return Status == 201; }
+                get { return Status == (int)HttpStatusCode.Created; }
             }
         }
     }

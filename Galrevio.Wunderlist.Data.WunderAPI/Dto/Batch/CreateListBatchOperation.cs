@@ -8,12 +8,12 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch
         /// Builds the create body from the list object; "type" tells the server which kind of item
         /// is created.
         /// </summary>
-        public CreateListBatchOperation(List obj)
+        public CreateListBatchOperation(List list)
             : base(BatchMethodType.POST, "me/lists")
         {
-            this.Parameters.Add("title", obj.Title);
-            this.Parameters.Add("local_identifier", obj.LocalIdentifier);
-            this.Parameters.Add("id", obj.RemoteID);
+            this.Parameters.Add("title", list.Title);
+            this.Parameters.Add("local_identifier", list.LocalIdentifier);
+            this.Parameters.Add("id", list.RemoteID);
             this.Parameters.Add("type", "List");
         }
 

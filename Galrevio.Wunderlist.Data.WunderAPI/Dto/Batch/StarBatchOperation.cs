@@ -1,14 +1,14 @@
 namespace Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch
 {
     /// <summary>
-    /// PUT that sets only "starred"; the parameter named completed holds the starred value.
+    /// PUT that sets only "starred".
     /// </summary>
     public class StarBatchOperation : ParametrizedBatchOperation
     {
-        public StarBatchOperation(string taskId, bool completed)
+        public StarBatchOperation(string taskId, bool starred)
             : base(BatchMethodType.PUT, "/" + taskId)
         {
-            this.Parameters.Add("starred", completed);
+            this.Parameters.Add("starred", starred);
         }
     }
 }

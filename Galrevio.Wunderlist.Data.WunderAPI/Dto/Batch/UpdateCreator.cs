@@ -139,7 +139,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto.Batch
             var jArray = body as JArray;
             if (jArray == null)
                 return new ListSection<T>();
-            return CreateSection<T>(fingerprint, body as JArray);
+            return CreateSection<T>(fingerprint, jArray);
         }
 
         /// <summary>

@@ -476,9 +476,9 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         /// </summary>
         public ShareResponse Share(string listId, Recipient recipient)
         {
-            var r = new Share { Recipient = recipient };
+            var share = new Share { Recipient = recipient };
             var url = string.Format("{0}/{1}/{2}", Server, listId, "shares");
-            var request = JsonConvert<Share>.Create(r);
+            var request = JsonConvert<Share>.Create(share);
             var response = _http.Post(url, request);
             
             ValidateResponse(response);
@@ -498,8 +498,8 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         {
             var url = string.Format("{0}/{1}", Server, shareId);
             // Accepting is a PUT of a default AcceptShare body to the share's own path.
-            var r = new AcceptShare();
-            var request = JsonConvert<AcceptShare>.Create(r);
+            var acceptShare = new AcceptShare();
+            var request = JsonConvert<AcceptShare>.Create(acceptShare);
             var response = _http.Put(url, request);
 
             ValidateResponse(response);

@@ -448,11 +448,11 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
             }
         }
 
-        private static bool UseMultipart(long contentLenth)
+        private static bool UseMultipart(long contentLength)
         {
             // The limit is 10 × 1024 × 1024 = 10,485,760 bytes. A file of exactly that size still
             // goes as a single upload.
-            return contentLenth > 10 * 1024 * 1024; // if greater than 10MB then send it as multi-part
+            return contentLength > 10 * 1024 * 1024; // if greater than 10MB then send it as multi-part
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto
         public Message EventMessage { get; set; }
 
         /// <summary>
-        /// Extra string values attached to the event; the shown code sets no fixed keys.
+        /// Extra string values attached to the event, under no fixed keys.
         /// </summary>
         [DataMember(Name = "data")]
         public Dictionary<string, string> Data { get; set; }

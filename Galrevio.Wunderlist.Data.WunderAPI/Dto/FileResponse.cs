@@ -73,8 +73,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI.Dto
         }
 
         /// <summary>
-        /// Signed address used to download; Expires is a raw number whose unit the shown code does
-        /// not fix.
+        /// Signed address used to download; Expires is the raw number the service sends.
         /// </summary>
         [DataContract]
         public class ReadBucket

@@ -26,7 +26,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         /// </summary>
         public static T Create(HttpResponseMessage msg)
         {
-            Type t = typeof(T);
+            Type type = typeof(T);
 
             using (var memory = new MemoryStream())
             {
@@ -41,10 +41,10 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 {
                     string json = reader.ReadToEnd();
 
-                    object o = JsonConvert.DeserializeObject(json, t);
+                    object result = JsonConvert.DeserializeObject(json, type);
                     // The "as" cast yields null rather than throwing when the deserialized object
                     // is not a T.
-                    return o as T;
+                    return result as T;
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
 
         public static T[] CreateArray(HttpResponseMessage msg)
         {
-            Type t = typeof(List<T>);
+            Type type = typeof(List<T>);
 
             using (var memory = new MemoryStream())
             {
@@ -73,14 +73,14 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 {
                     string json = reader.ReadToEnd();
 
-                    var o = JsonConvert.DeserializeObject(json, t) as List<T>;
+                    var items = JsonConvert.DeserializeObject(json, type) as List<T>;
                     // A JSON null body or a non-array reply ends up here, so callers always get
                     // either an array or this exception.
-                    if (o == null)
+                    if (items == null)
                     {
                         throw new NullReferenceException("items");
                     }
-                    return o.ToArray();
+                    return items.ToArray();
                 }
             }
         }
@@ -91,15 +91,15 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         /// </summary>
         public static T[] CreateArray(string json)
         {
-            Type t = typeof(List<T>);
+            Type type = typeof(List<T>);
 
-            var o = JsonConvert.DeserializeObject(json, t) as List<T>;
-            if (o == null)
+            var items = JsonConvert.DeserializeObject(json, type) as List<T>;
+            if (items == null)
             {
                 throw new NullReferenceException("items");
             }
 
-            return o.ToArray();
+            return items.ToArray();
         }
 
         public static Task<T> CreateAsync(string json)
@@ -116,7 +116,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
         {
             // Deserializes to T[], not List<T>, and returns it typed as object, so callers must
             // cast.
-            Type t = typeof(T[]);
+            Type type = typeof(T[]);
 
             JsonSerializerSettings jsonSettings = new JsonSerializerSettings();
 
@@ -125,7 +125,7 @@ namespace Galrevio.Wunderlist.Data.WunderAPI
                 throw new ArgumentNullException("json");
             }
             
-            return Task.Run(() => JsonConvert.DeserializeObject(json, t, jsonSettings));
+            return Task.Run(() => JsonConvert.DeserializeObject(json, type, jsonSettings));
         }
     }
 }
